@@ -1,0 +1,180 @@
+using System.Data.SQLite;
+using DataManager.Bean;
+using Data.AVA;
+using System.Collections.Generic;
+using Util;
+
+
+namespace DataManager
+{
+    public class LocalAnimeTableAdapter : TableAdapter<LocalAnimeDataTable>
+    {
+        public LocalAnimeTableAdapter(DBCommon db) : base()
+        {
+            dbCmd = db;
+        }
+
+        public bool insertLocalAnime(LocalAnimeInfo fileContainer)
+        {
+            bool ret = false;
+            LocalAnimeDataTable local = new LocalAnimeDataTable();
+
+            LocalAnimeRow localRow = local.NewLocalAnimeRow();
+            localRow.userId = fileContainer.userId;
+            localRow.animeKey = fileContainer.animeKey;
+            localRow.animeId = fileContainer.animeId;
+            localRow.name = fileContainer.name;
+            localRow.type = fileContainer.type;
+            localRow.binPath = fileContainer.binPath;
+            localRow.createTime = System.DateTime.Now.Ticks;
+            localRow.previewPath = fileContainer.previewPath;
+
+            local.AddLocalAnimeRow(localRow);
+            if (-1 != dbCmd.ExecuteNonQuery(PrepareInsertCommand(dbCmd, local, 0)))
+            {
+                ret = true;
+            }
+
+            return ret;
+        }
+
+        public List<LocalAnimeInfo> getLocalAnimeList(string userId)
+        {
+            List<LocalAnimeInfo> list = new List<LocalAnimeInfo>();
+            LocalAnimeInfo local = null;
+            try
+            {
+                string[] columns = {
+                               DatabaseConstants.LOCAL_ANIME_USER_ID,                               
+                               DatabaseConstants.LOCAL_ANIME_TYPE,  
+                               DatabaseConstants.LOCAL_ANIME_KEY,   
+                               DatabaseConstants.LOCAL_ANIME_ID,               
+                               DatabaseConstants.LOCAL_ANIME_NAME,                  
+                               DatabaseConstants.LOCAL_ANIME_BIN_PATH,                
+                               DatabaseConstants.LOCAL_ANIME_PREVIEW_PATH,                                    
+                               DatabaseConstants.LOCAL_ANIME_CREATE_TIME
+                                  };
+                string where = null;
+                string[] selectionArgs = null;
+
+                if (!string.IsNullOrEmpty(userId))
+                { 
+                    where = DatabaseConstants.LOCAL_ANIME_USER_ID + " = ?";
+                    selectionArgs = new string[] { userId };
+                }
+                
+                var cmd = GetQueryCommand(
+                            DatabaseConstants.TABLE_LOCAL_ANIME, columns,
+                                where,
+                                selectionArgs,
+                                null, null,
+                                DatabaseConstants.LOCAL_ANIME_CREATE_TIME + " desc"
+                            );                
+                LocalAnimeDataTable clothToUserList = (LocalAnimeDataTable)this.dbCmd.ExecuteQuery<LocalAnimeDataTable>(cmd);
+                for (int i = 0; i < clothToUserList.Count; i++)
+                {
+                    local = new LocalAnimeInfo();
+                    local.userId = clothToUserList[i].userId;                
+                    local.type = clothToUserList[i].type;
+                    local.animeKey = clothToUserList[i].animeKey;
+                    local.animeId = clothToUserList[i].animeId;
+                    local.name = clothToUserList[i].name;
+                    local.binPath = clothToUserList[i].binPath;
+                    local.previewPath = clothToUserList[i].previewPath;
+                    local.createTime = clothToUserList[i].createTime;
+                    list.Add(local);
+                }
+            }
+            catch (System.Data.SQLite.SQLiteException e)
+            {
+                local = null;
+            }
+            return list;
+        }
+
+        public LocalAnimeInfo getLocalAnimeInfo(string userId, string animeKey)
+        {
+            LocalAnimeInfo localAnimeInfo = null;
+            try
+            {
+                string[] columns = {
+                               DatabaseConstants.LOCAL_ANIME_USER_ID,
+                               DatabaseConstants.LOCAL_ANIME_KEY,                    
+                               DatabaseConstants.LOCAL_ANIME_ID,  
+                               DatabaseConstants.LOCAL_ANIME_NAME,                    
+                               DatabaseConstants.LOCAL_ANIME_TYPE,
+                               DatabaseConstants.LOCAL_ANIME_BIN_PATH,                    
+                               DatabaseConstants.LOCAL_ANIME_CREATE_TIME,
+                               DatabaseConstants.LOCAL_ANIME_PREVIEW_PATH
+                                  };
+                
+                string where = "";
+                where += DatabaseConstants.LOCAL_ANIME_USER_ID + " = ? ";
+                where += "and " + DatabaseConstants.LOCAL_ANIME_KEY + " = ? ";
+
+                string[] selectionArgs = new string[] { userId, animeKey };
+
+                var cmd = GetQueryCommand(
+                            DatabaseConstants.TABLE_LOCAL_ANIME, columns,
+                                where,
+                                selectionArgs,
+                                null, null, null
+                            );                
+
+                LocalAnimeDataTable localAnimeList= (LocalAnimeDataTable)this.dbCmd.ExecuteQuery<LocalAnimeDataTable>(cmd);
+                if (localAnimeList.Count > 0)
+                {
+                    localAnimeInfo = new LocalAnimeInfo();
+                    localAnimeInfo.userId = localAnimeList[0].userId;
+                    localAnimeInfo.animeKey = localAnimeList[0].animeKey;
+                    localAnimeInfo.animeId = localAnimeList[0].animeId;
+                    localAnimeInfo.name = localAnimeList[0].name;
+                    localAnimeInfo.type = localAnimeList[0].type;
+                    localAnimeInfo.binPath = localAnimeList[0].binPath;
+                    localAnimeInfo.createTime = localAnimeList[0].createTime;
+                    localAnimeInfo.previewPath = localAnimeList[0].previewPath;
+                }
+            }
+            catch (System.Exception e)
+            {
+                localAnimeInfo = null;
+            }
+            return localAnimeInfo;
+        }
+
+        public bool deleteLocalAnime(LocalAnimeInfo animeInfo)
+        {
+            SQLiteCommand cmd;
+            int returnValue = 1;
+
+            try
+            {
+                cmd = GetDeleteCommand(DatabaseConstants.TABLE_LOCAL_ANIME,
+                                    DatabaseConstants.LOCAL_ANIME_KEY + " = ?" + " AND " +
+                                    DatabaseConstants.LOCAL_ANIME_USER_ID + " = ? ",
+                                    new string[] { animeInfo.animeKey, animeInfo.userId });
+                returnValue = this.dbCmd.ExecuteNonQuery(cmd);
+            }
+            catch (System.Data.SQLite.SQLiteException e)
+            {
+                returnValue = 0;
+            }
+
+            return (returnValue == 1);
+        }
+
+        public bool deleteServerAnimation(string userId, string animeKey)
+        {
+            bool ret = false;
+
+            return ret;
+        }
+
+        public List<LocalAnimeInfo> getLocalAnimeList(string userId, int type)
+        {
+            List<LocalAnimeInfo> list = new List<LocalAnimeInfo>();
+
+            return list;
+        }
+    }
+}

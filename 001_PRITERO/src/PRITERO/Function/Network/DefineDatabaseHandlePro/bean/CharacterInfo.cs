@@ -1,0 +1,11 @@
+namespace DataManager.Bean
+{
+	public class CharacterInfo
+	{
+		public string id;
+		public string name;
+		public string previewPath;
+		public int sortOrder;
+		public string version;
+	}
+}

@@ -1,0 +1,8 @@
+namespace DataManager.Bean
+{
+	public class FriendInfo
+	{
+		public string userId;
+		public string friendUserId;
+	}
+}
