@@ -40,7 +40,7 @@ namespace Util
 			return bmpBig;
 		}
 
-		public static int GetMin(int[] num)
+		public static int GetMin(params int[] num)
 		{
 			int minValue = Int32.MaxValue;
 			foreach (int currentValue in num)
