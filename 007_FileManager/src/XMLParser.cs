@@ -49,8 +49,8 @@ namespace FileManager
 				{
 					info.face.angle = int.Parse(node.Attributes[XMLWriter.ATTR_ROTATE].InnerText);
 					info.face.scale = float.Parse(node.Attributes[XMLWriter.ATTR_SCALE].InnerText);
-					info.face.translateX = int.Parse(node.Attributes[XMLWriter.ATTR_TRANSLATE_X].InnerText);
-					info.face.translateY = int.Parse(node.Attributes[XMLWriter.ATTR_TRANSLATE_Y].InnerText);
+					info.face.translateX = float.Parse(node.Attributes[XMLWriter.ATTR_TRANSLATE_X].InnerText);
+					info.face.translateY = float.Parse(node.Attributes[XMLWriter.ATTR_TRANSLATE_Y].InnerText);
 				}
 			}
 
@@ -171,8 +171,8 @@ namespace FileManager
 			{
 				info.face.angle = int.Parse(node.Attributes[XMLWriter.ATTR_ROTATE].InnerText);
 				info.face.scale = float.Parse(node.Attributes[XMLWriter.ATTR_SCALE].InnerText);
-				info.face.translateX = int.Parse(node.Attributes[XMLWriter.ATTR_TRANSLATE_X].InnerText);
-				info.face.translateY = int.Parse(node.Attributes[XMLWriter.ATTR_TRANSLATE_Y].InnerText);
+				info.face.translateX = float.Parse(node.Attributes[XMLWriter.ATTR_TRANSLATE_X].InnerText);
+				info.face.translateY = float.Parse(node.Attributes[XMLWriter.ATTR_TRANSLATE_Y].InnerText);
 			}
 			#endregion
 
