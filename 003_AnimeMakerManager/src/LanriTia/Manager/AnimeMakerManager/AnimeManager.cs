@@ -10,7 +10,7 @@ using DataManager;
 using Info;
 using System.IO;
 using System.Runtime.CompilerServices;
-using DataManager.Bean;
+using LocalAnimeInfo = DataManager.Bean.LocalAnimeInfo;
 using System.Diagnostics;
 using GifManager;
 using System.Drawing.Drawing2D;
