@@ -2,7 +2,7 @@ using System.Data.SQLite;
 using Util;
 using System.Data;
 using System.Threading;
-using Data.AVA;
+using static Data.AVA;
 
 namespace DataManager
 {
@@ -177,7 +177,7 @@ namespace DataManager
         /// SQL実行(select文)
         /// </summary>
         /// <param name="command"></param>
-        public System.Data.DataTable ExecuteQuery<T>(SQLiteCommand command)
+        public T ExecuteQuery<T>(SQLiteCommand command) where T : System.Data.DataTable
         {
             System.Data.DataTable queryTable = null;
 
@@ -248,7 +248,7 @@ namespace DataManager
 
             SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(command);
             dataAdapter.Fill(queryTable);
-            return queryTable;
+            return (T)queryTable;
         }
 
         /// <summary>

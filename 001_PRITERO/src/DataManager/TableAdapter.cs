@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SQLite;
-using Data.AVA;
+using static Data.AVA;
 using DataManager.Bean;
 
 namespace DataManager

@@ -1,5 +1,5 @@
 using System.Data.SQLite;
-using Data.AVA;
+using static Data.AVA;
 using Util;
 using DataManager.Bean;
 

@@ -9,6 +9,64 @@ namespace Data
     {
         public partial class ServerAnimeRow : DataRow
         {
+            private ServerAnimeDataTable tableServerAnime;
+
+            internal ServerAnimeRow(DataRowBuilder rb) : 
+                    base(rb)
+            {
+                this.tableServerAnime = ((ServerAnimeDataTable)(this.Table));
+            }
+
+            public string userId
+            {
+                get { return ((string)(this[this.tableServerAnime.userIdColumn])); }
+            }
+
+            public string animeKey
+            {
+                get { return ((string)(this[this.tableServerAnime.animeKeyColumn])); }
+            }
+
+            public string animeId
+            {
+                get { return ((string)(this[this.tableServerAnime.animeIdColumn])); }
+            }
+
+            public string name
+            {
+                get { return ((string)(this[this.tableServerAnime.nameColumn])); }
+            }
+
+            public int size
+            {
+                get { return ((int)(this[this.tableServerAnime.sizeColumn])); }
+            }
+
+            public string downloadURL
+            {
+                get { return ((string)(this[this.tableServerAnime.downloadURLColumn])); }
+            }
+
+            public string previewImageURL
+            {
+                get { return ((string)(this[this.tableServerAnime.previewImageURLColumn])); }
+            }
+
+            public string previewImagePath
+            {
+                get { return ((string)(this[this.tableServerAnime.previewImagePathColumn])); }
+            }
+
+            public int sendOutAnimeNum
+            {
+                get { return ((int)(this[this.tableServerAnime.sendOutAnimeNumColumn])); }
+            }
+
+            public int processedAnimeNum
+            {
+                get { return ((int)(this[this.tableServerAnime.processedAnimeNumColumn])); }
+            }
+
             [DebuggerNonUserCode()]
             public bool IsanimeIdNull()
             {

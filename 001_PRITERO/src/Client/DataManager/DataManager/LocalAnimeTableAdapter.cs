@@ -1,6 +1,6 @@
 using System.Data.SQLite;
 using DataManager.Bean;
-using Data.AVA;
+using static Data.AVA;
 using System.Collections.Generic;
 using Util;
 

@@ -1,4 +1,4 @@
-using Data.AVA;
+using static Data.AVA;
 using System.Data.SQLite;
 using DataManager.Bean;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Data.AVA;
+using static Data.AVA;
 using System.Security.Policy;
 using System.Data.SQLite;
 

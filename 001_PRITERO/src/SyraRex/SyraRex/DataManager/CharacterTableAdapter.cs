@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Data.AVA;
+using static Data.AVA;
 using System.Security.Policy;
 using System.Data.SQLite;
 

@@ -1,5 +1,5 @@
 using System.Text;
-using Data.AVA;
+using static Data.AVA;
 using System.Data.SQLite;
 
 

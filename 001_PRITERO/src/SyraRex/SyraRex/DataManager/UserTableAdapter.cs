@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Data.AVA;
+using static Data.AVA;
 using System.Security.Policy;
 using System.Data.SQLite;
 
@@ -62,9 +62,9 @@ namespace DataManager
             mContentValues.put(DatabaseConstants.USER_ID, userInfo.userId);
             mContentValues.put(DatabaseConstants.USER_NICK_NAME, userInfo.nickName);
             mContentValues.put(DatabaseConstants.USER_GENDER, userInfo.gender);
-            mContentValues.put(DatabaseConstants.USER_PORTRAIT_URL, userInfo.portraitUrl == null ? null : userInfo.portraitUrl.ToString());
+            mContentValues.put(DatabaseConstants.USER_PORTRAIT_URL, userInfo.portraitUrl == null ? null : userInfo.portraitUrl.Value);
             mContentValues.put(DatabaseConstants.USER_PORTRAIT_PATH, userInfo.portraitPath == null ? null : userInfo.portraitPath.ToString());
-            mContentValues.put(DatabaseConstants.USER_HOME_PAGE, userInfo.homePage == null ? null : userInfo.homePage.ToString());
+            mContentValues.put(DatabaseConstants.USER_HOME_PAGE, userInfo.homePage == null ? null : userInfo.homePage.Value);
             mContentValues.put(DatabaseConstants.USER_MAIL, userInfo.mail);
             mContentValues.put(DatabaseConstants.USER_MEMORY_SPACE, userInfo.memorySpace);
             mContentValues.put(DatabaseConstants.USER_GOLD, userInfo.gold);
@@ -114,11 +114,11 @@ namespace DataManager
             }
             if (userInfo.portraitUrl != null)
             {
-                mContentValues.put(DatabaseConstants.USER_PORTRAIT_URL, userInfo.portraitUrl.ToString());
+                mContentValues.put(DatabaseConstants.USER_PORTRAIT_URL, userInfo.portraitUrl.Value);
             }
             if (userInfo.homePage != null)
             {
-                mContentValues.put(DatabaseConstants.USER_HOME_PAGE, userInfo.homePage.ToString());
+                mContentValues.put(DatabaseConstants.USER_HOME_PAGE, userInfo.homePage.Value);
             }
             if (userInfo.mail != null)
             {

@@ -1,5 +1,5 @@
 using DataManager.Bean;
-using Data.AVA;
+using static Data.AVA;
 using System.Data.SQLite;
 
 namespace DataManager

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DataManager.Bean;
-using Data.AVA;
+using static Data.AVA;
 using System.Data.SQLite;
 namespace DataManager
 {
