@@ -31,6 +31,22 @@ namespace ComputerVision {
         }
 
         /// <summary>
+        /// Creates an empty planar subdivision
+        /// </summary>
+        public static CvSubdiv2D CvCreateSubdiv2D(int subdiv_type, int header_size, int vtx_size, int quadedge_size, ref CxCore.CvMemStorage storage)
+        {
+            return (CvSubdiv2D)Marshal.PtrToStructure(cvCreateSubdiv2D(subdiv_type, header_size, vtx_size, quadedge_size, ref storage), typeof(CvSubdiv2D));
+        }
+
+        /// <summary>
+        /// Fills the subdivision with the corners of the rectangle and its first two triangles
+        /// </summary>
+        public static void CvInitSubdivDelaunay2D(ref CvSubdiv2D subdiv, CxCore.CvRect rect)
+        {
+            cvInitSubdivDelaunay2D(ref subdiv, rect);
+        }
+
+        /// <summary>
         /// Returns the next quad edge in the ordered list of edges
         /// </summary>
         /// <param name="edge">Quad edge</param>
@@ -77,7 +93,7 @@ namespace ComputerVision {
         {
             CvQuadEdge2D e2d = (CvQuadEdge2D)Marshal.PtrToStructure(new IntPtr(edge & ~3), typeof(CvQuadEdge2D));
 
-            return (CvSubdiv2DPoint)Marshal.PtrToStructure(new IntPtr(((IntPtr)e2d.pt).ToInt32() + (edge & 3)), typeof(CvSubdiv2DPoint));
+            return (CvSubdiv2DPoint)Marshal.PtrToStructure(e2d.pt[edge & 3], typeof(CvSubdiv2DPoint));
         }
 
         /// <summary>
@@ -89,7 +105,7 @@ namespace ComputerVision {
         {
             CvQuadEdge2D e2d = (CvQuadEdge2D)Marshal.PtrToStructure(new IntPtr(edge & ~3), typeof(CvQuadEdge2D));
 
-            return (CvSubdiv2DPoint)Marshal.PtrToStructure(new IntPtr(((IntPtr)e2d.pt).ToInt32() + ((edge + 2) & 3)), typeof(CvSubdiv2DPoint));
+            return (CvSubdiv2DPoint)Marshal.PtrToStructure(e2d.pt[(edge + 2) & 3], typeof(CvSubdiv2DPoint));
         }
 
         public static double CvTriangleArea(CxCore.CvPoint2D32f a, CxCore.CvPoint2D32f b, CxCore.CvPoint2D32f c)
