@@ -27,7 +27,7 @@ namespace Tests
 		}
 
 		/// <summary>A motion or adorn file: header byte, 1-based positions and lengths of config and template, then both.</summary>
-		static string WriteFile(string path, byte header, byte[] config, byte[] template)
+		internal static string WriteFile(string path, byte header, byte[] config, byte[] template)
 		{
 			MemoryStream ms = new MemoryStream();
 			BinaryWriter bw = new BinaryWriter(ms);
@@ -42,13 +42,13 @@ namespace Tests
 			return path;
 		}
 
-		static string WriteMotion(string path, byte header, byte[] gif)
+		internal static string WriteMotion(string path, byte header, byte[] gif, string xml = MOTION_XML)
 		{
 			MemoryStream ms = new MemoryStream();
 			using(GZipStream gz = new GZipStream(ms, CompressionMode.Compress, true))
 			{
-				byte[] xml = Encoding.UTF8.GetBytes(MOTION_XML);
-				gz.Write(xml, 0, xml.Length);
+				byte[] bytes = Encoding.UTF8.GetBytes(xml);
+				gz.Write(bytes, 0, bytes.Length);
 			}
 			return WriteFile(path, header, ms.ToArray(), gif);
 		}

@@ -1,0 +1,163 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FileManager;
+using GifManager;
+using Info;
+using Services.Manager;
+using Util;
+using Xunit;
+
+namespace Tests
+{
+	public class EngineTests
+	{
+		/// <summary>The template's face: a hole in every frame, and the face rectangle over it.</summary>
+		static readonly Rectangle HOLE = new Rectangle(100, 50, 100, 100);
+
+		/// <summary>A motion template of 400x200, a frame a colour (100 ms each), previewing frame 1.</summary>
+		internal static MotionInfo Template(string dir, params Color[] colors)
+		{
+			AnimatedGifEncoder encoder = new OctreeAnimatedGifEncoder();
+			encoder.Start(dir + "t.gif");
+			encoder.SetDelay(100);
+			encoder.SetRepeat(0);
+			foreach(Color color in colors)
+			{
+				Bitmap frame = new Bitmap(400, 200);
+				using(Graphics g = Graphics.FromImage(frame))
+				{
+					g.Clear(color);
+					g.FillRectangle(Brushes.Magenta, HOLE);
+				}
+				encoder.AddFrame(frame);
+			}
+			encoder.Finish();
+			byte[] gif = File.ReadAllBytes(dir + "t.gif");
+			// Magenta becomes the transparent colour of each frame: flag and index in its graphic control extension.
+			for(int i = 32; gif[i] == 0x21; )
+			{
+				int table = i + 18;
+				gif[i + 3] = 1;
+				gif[i + 6] = (byte)Enumerable.Range(0, 256).First(k => gif[table + k * 3] == 255 && gif[table + k * 3 + 1] == 0 && gif[table + k * 3 + 2] == 255);
+				for(i = table + 768 + 1; gif[i] != 0; i += gif[i] + 1)
+				{
+				}
+				i++;
+			}
+			string face = "<face><leftTopX>100</leftTopX><leftTopY>50</leftTopY><leftBottomX>100</leftBottomX><leftBottomY>150</leftBottomY>"
+				+ "<rightTopX>200</rightTopX><rightTopY>50</rightTopY><rightBottomX>200</rightBottomX><rightBottomY>150</rightBottomY></face>";
+			string xml = "<info characterid='c1' id='m1' name='walk' previewFrameIndex='1'>"
+				+ string.Concat(colors.Select(c => "<frame>" + face + "</frame>"))
+				+ "<faceRect>" + string.Concat(Enumerable.Range(0, 150).Select(y => "<item y='" + y + "' x1='0' x2='150'/>")) + "</faceRect></info>";
+			return new MotionInfo { path = FileTests.WriteMotion(dir + "motion", MotionFile.header, gif, xml) };
+		}
+
+		/// <summary>The engine on a new program folder, drawing into a 300x200 PictureBox, with a new animation of a red and a blue frame.</summary>
+		internal static AnimeManager NewAnime(out PictureBox picture)
+		{
+			string dir = Helpers.NewAppFolder();
+			// the program's folder holds its Resource folder and ffmpeg, as the build places them
+			string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+			foreach(string file in Directory.GetFiles(bin + "Resource", "*", SearchOption.AllDirectories).Concat(new[] { bin + "ffmpeg" }))
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(dir + file.Substring(bin.Length)));
+				File.Copy(file, dir + file.Substring(bin.Length));
+			}
+			AnimeManager manager = AnimeManager.GetInstance();
+			picture = new PictureBox { Width = 300, Height = 200 };
+			manager.SetPictureBox(picture);
+			manager.SetRangeImage(new Bitmap(10, 10));
+			manager.NewAnime();
+			Assert.True(manager.SetMotion(Template(dir, Color.Red, Color.Blue)));
+			return manager;
+		}
+
+		internal static string SaveImage(string path, int width, int height, Color color)
+		{
+			Bitmap bitmap = new Bitmap(width, height);
+			Graphics.FromImage(bitmap).Clear(color);
+			bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+			return path;
+		}
+
+		static Color Pixel(PictureBox picture, int x, int y)
+		{
+			return ((Bitmap)picture.Image).GetPixel(x, y);
+		}
+
+		[Fact]
+		public void NewAnimeFromATemplateIsCentredAndShowsItsPreviewFrame()
+		{
+			PictureBox picture;
+			AnimeManager manager = NewAnime(out picture);
+			AnimeInfo anime = manager.GetAnime();
+			Assert.Equal(new object[] { 2, 400, 200, 100, 100 }, new object[] { anime.frameCount, manager.GetMovieWidth(), manager.GetMovieHeight(), anime.delays[0], anime.delays[1] });
+			Assert.Equal(new object[] { 0.75f, 0f, 25f }, new object[] { anime.motion.scale, anime.motion.translateX, anime.motion.translateY });
+
+			manager.ShowFirstBitmap();
+			Assert.Equal(new Size(300, 200), picture.Image.Size);
+			Assert.Equal(Color.Blue.ToArgb(), Pixel(picture, 10, 100).ToArgb());
+			Assert.Equal(0, Pixel(picture, 112, 100).A);
+			Assert.Equal(0, Pixel(picture, 150, 10).A);
+		}
+	
+		[Fact]
+		public void PartsAreDrawnIntoTheFrameAndMoveInsideIt()
+		{
+			PictureBox picture;
+			AnimeManager manager = NewAnime(out picture);
+			AnimeInfo anime = manager.GetAnime();
+			string dir = Config.GetConfig().ApplicationPath;
+			manager.SetFace(new Info.FaceInfo { id = "f1", path = SaveImage(dir + "face.png", 50, 50, Color.Lime) });
+			manager.SetBgImage(new Bitmap(SaveImage(dir + "bg.png", 300, 200, Color.Yellow)));
+			byte[] png = File.ReadAllBytes(SaveImage(dir + "adorn.png", 20, 20, Color.Cyan));
+			Assert.True(manager.SetAdorn(new Info.AdornInfo { id = "a1", path = FileTests.WriteFile(dir + "adorn", AdornFile.header, new byte[] { 1 }, png) }));
+			manager.ShowFirstBitmap();
+			Assert.Equal(new[] { Color.Lime, Color.Yellow, Color.Cyan, Color.Blue }.Select(c => c.ToArgb()),
+				new[] { Pixel(picture, 112, 100), Pixel(picture, 150, 10), Pixel(picture, 150, 100), Pixel(picture, 10, 100) }.Select(c => c.ToArgb()));
+
+			anime.face.lum = 4;
+			manager.SetEffect(1);
+			manager.ShowFirstBitmap();
+			Color face = Pixel(picture, 112, 100);
+			Color frame = Pixel(picture, 10, 100);
+			Assert.True(face.R == face.G && face.G == face.B && face.R > 150, face.ToString());
+			Assert.True(frame.R == frame.G && frame.G == frame.B && frame.R < 100, frame.ToString());
+
+			TextInfo text = Factory.TextFactory.GetText(1);
+			text.text = "Hello bubble, hello world";
+			text.font = "Sans";
+			text.textColor = "#000000";
+			manager.SetText(text);
+			Bitmap bubble = manager.GetText().image;
+			Rectangle written = Rectangle.Empty;
+			for(int y = 0; y < bubble.Height; y++)
+			{
+				for(int x = 0; x < bubble.Width; x++)
+				{
+					if(bubble.GetPixel(x, y).R < 128)
+					{
+						written = written.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(written, new Rectangle(x, y, 1, 1));
+					}
+				}
+			}
+			Assert.True(new Rectangle(text.point, new Size(text.realWidth, text.realHeight)).Contains(written), written.ToString());
+			Assert.True(written.Height > manager.GetText().textSize * 1.5, "wrapped over more than one line");
+
+			manager.SetTouchKubun(AnimeManager.T_ADORN);
+			manager.SetAnimeTranslate(1000, -1000);
+			manager.SetTouchKubun(AnimeManager.T_ANIME);
+			manager.SetAnimeTranslate(-5, 1000);
+			Assert.Equal(new[] { 280f, 0f, 0f, 50f }, new[] { anime.adorn.translateX, anime.adorn.translateY, anime.motion.translateX, anime.motion.translateY });
+
+			manager.ResetAnimeInfo();
+			manager.ShowFirstBitmap();
+			Assert.Equal(new object[] { "", null, "", 0, 2 }, new object[] { anime.face.id, anime.bgImage.image, anime.adorn.id, anime.effect.value, anime.frameCount });
+			Assert.Equal(new object[] { 0f, 25f }, new object[] { anime.motion.translateX, anime.motion.translateY });
+			Assert.Equal(Color.Blue.ToArgb(), Pixel(picture, 10, 100).ToArgb());
+		}
+	}
+}
