@@ -106,6 +106,8 @@ namespace Tests
 			Assert.Null(adorns.GetAdorn("none"));
 			Assert.True(adorns.IsNewAdorn("a2", 1500));
 			Assert.False(adorns.IsNewAdorn("a1", 1500));
+			Assert.Equal(new[] { "a3", "a2" }, adorns.getNewAdorns(1500).ConvertAll(x => x.id));
+			Assert.Empty(adorns.getNewAdorns(3000));
 
 			AdornGroupTableAdapter groups = new AdornGroupTableAdapter(db);
 			Assert.True(groups.InsertAdornGroupInfo(new AdornGroupInfo { id = "g1", name = "b", previewPath = "p", sortOrder = 1, version = "v" }));
@@ -133,6 +135,11 @@ namespace Tests
 			List<CharacterInfo> bought = contents.GetBuyCharacterList("u1", 0);
 			Assert.Equal(new[] { "c1", "gpc1" }, new[] { bought[0].id, bought[0].previewPath });
 			Assert.Single(bought);
+			contents.InsertUserContentInfo(Content("u1", "x1", UserContentInfo.TYPE_ADORN, "g1"));
+			List<AdornGroupInfo> groups = contents.GetBuyAdornList("u1", UserContentInfo.TYPE_ADORN);
+			Assert.Equal(new[] { "g1", "gpg1" }, new[] { groups[0].id, groups[0].previewPath });
+			Assert.Single(groups);
+			Assert.Empty(contents.GetBuyAdornList("u2", UserContentInfo.TYPE_ADORN));
 
 			UserFavoriteTableAdapter favorites = new UserFavoriteTableAdapter(db);
 			Assert.True(favorites.InsertUserFavoriteInfo("u1", "m1"));
@@ -164,6 +171,11 @@ namespace Tests
 			Assert.Equal(3, list.Count);
 			Assert.Equal(1, db.ExecuteNonQuery(edit.DelFaceInfo(db, face)));
 			Assert.Equal(2, db.ExecuteQuery<FaceDataTable>(edit.GetFaceInfo(db, "u1")).Count);
+			Assert.Equal(new[] { "3" }, faces.getFaceInfo("u1").ConvertAll(f => f.id));
+			Assert.Empty(faces.getFaceInfo("u3"));
+			Assert.True(faces.deleteFaceInfo(new FaceInfo { userId = "u2", id = "4" }));
+			Assert.False(faces.deleteFaceInfo(new FaceInfo { userId = "u2", id = "4" }));
+			Assert.Empty(faces.getFaceInfo("u2"));
 		}
 
 		static UserInfo User(string userId, string nickName)
@@ -189,6 +201,33 @@ namespace Tests
 			Assert.Equal(new object[] { "new", "m@h", 9 }, new object[] { got.nickName, got.mail, got.gold });
 			Assert.Null(users.getUserInfo("u2"));
 			Assert.Equal(0, users.updateUserInfo(new UserInfo { userId = "u2", nickName = "x" }));
+		}
+
+		[Fact]
+		public void UserListsAndPortraitPathsAreSaved()
+		{
+			UserTableAdapter users = new UserTableAdapter(NewDb());
+			users.insertUserInfo(new List<UserInfo> { User("u1", "a"), User("u2", "b") });
+			users.updateUserInfo(new List<UserInfo> { new UserInfo { userId = "u1", nickName = "x" }, new UserInfo { userId = "u3", nickName = "y" } });
+			users.updatePortraitImagePath(new UserInfo { userId = "u2", portraitPath = "new.png" });
+			Assert.Equal(new[] { "x", "pp" }, new[] { users.getUserInfo("u1").nickName, users.getUserInfo("u1").portraitPath });
+			Assert.Equal(new[] { "b", "new.png" }, new[] { users.getUserInfo("u2").nickName, users.getUserInfo("u2").portraitPath });
+			Assert.False(users.isUserExisted("u3"));
+		}
+
+		[Fact]
+		public void LoginsAreFoundAndUpdated()
+		{
+			LoginTableAdapter logins = new LoginTableAdapter(NewDb());
+			logins.insertLoginInfo(new LoginInfo { userId = "u1", password = "a", autoLogin = false, loginTime = "1" });
+			logins.insertLoginInfo(new LoginInfo { userId = "u2", password = "b", autoLogin = false, loginTime = "2" });
+			Assert.True(logins.isUserLogin("u1"));
+			Assert.False(logins.isUserLogin("u3"));
+			logins.updateLoginInfo(new LoginInfo { userId = "u1", password = "new", autoLogin = true, loginTime = "3" });
+			logins.updateLoginInfo(new LoginInfo { userId = "u3", password = "x", loginTime = "4" });
+			LoginInfo first = logins.getLoginedAcounts(5)[0];
+			Assert.Equal(new object[] { "u1", "new", true }, new object[] { first.userId, first.password, first.autoLogin });
+			Assert.False(logins.isUserLogin("u3"));
 		}
 
 		[Fact]
@@ -230,6 +269,43 @@ namespace Tests
 			Assert.Equal(2, numbers.getManagedTopNum(NumberManagerInfoTableAdapter.TYPE_ANIME));
 		}
 
+		[Fact]
+		public void ManagedTopNumbersAreInsertedAndUpdated()
+		{
+			NumberManagerInfoTableAdapter numbers = new NumberManagerInfoTableAdapter(NewDb());
+			Assert.True(numbers.insertManagedNumInfo(new NumberManagerInfo { type = NumberManagerInfo.TYPE_FACE, topNum = 5 }));
+			Assert.False(numbers.insertManagedNumInfo(new NumberManagerInfo { type = NumberManagerInfo.TYPE_FACE, topNum = 7 }));
+			Assert.Equal(6, numbers.getManagedTopNum(NumberManagerInfo.TYPE_FACE));
+			numbers.updateManagedNumInfo(NumberManagerInfo.TYPE_FACE, 10);
+			numbers.updateManagedNumInfo(NumberManagerInfo.TYPE_ANIME, 10);
+			Assert.Equal(11, numbers.getManagedTopNum(NumberManagerInfo.TYPE_FACE));
+			Assert.Equal(0, numbers.getManagedTopNum(NumberManagerInfo.TYPE_ANIME));
+		}
+
+		static ServerAnimeInfo ServerAnime(string animeKey, string name)
+		{
+			return new ServerAnimeInfo { animeKey = animeKey, animeId = "i" + animeKey, name = name, size = 3, downloadUrl = "d", previewImgUrl = "u", previewImgPath = "p", sendOutAnimeNum = 1, processedAnimeNum = 2 };
+		}
+
+		[Fact]
+		public void ServerAnimationsAreSavedForTheUserFoundAndUpdated()
+		{
+			ServerAnimeTableAdapter server = new ServerAnimeTableAdapter(NewDb());
+			Assert.True(server.insertServerAnimationFile(new List<ServerAnimeInfo> { ServerAnime("k1", "a"), ServerAnime("k2", "b") }, "u1"));
+			Assert.True(server.insertServerAnimationFile(new List<ServerAnimeInfo> { ServerAnime("k1", "renamed") }, "u1"));
+			Assert.Equal(new[] { "k1", "k2" }, server.getServerAnimationFileList("u1").ConvertAll(a => a.animeKey));
+			Assert.Empty(server.getServerAnimationFileList("u2"));
+			ServerAnimeInfo got = server.getServerAnimationFile("u1", "k1");
+			Assert.Equal(new object[] { "u1", "ik1", "renamed", 3, "d", "u", "p", 1, 2 },
+				new object[] { got.userId, got.animeId, got.name, got.size, got.downloadUrl, got.previewImgUrl, got.previewImgPath, got.sendOutAnimeNum, got.processedAnimeNum });
+			Assert.Null(server.getServerAnimationFile("u2", "k1"));
+			got.processedAnimeNum = 4;
+			Assert.True(server.updateServerAnimationFile(got));
+			Assert.Equal(4, server.getServerAnimationFile("u1", "k1").processedAnimeNum);
+			got.userId = "u2";
+			Assert.False(server.updateServerAnimationFile(got));
+		}
+
 		static LocalAnimeInfo Anime(string userId, string animeKey, int type)
 		{
 			return new LocalAnimeInfo { userId = userId, animeKey = animeKey, animeId = "id" + animeKey, name = "n" + animeKey, type = type, binPath = "b", previewPath = "p" };
@@ -252,6 +328,24 @@ namespace Tests
 			Assert.True(animes.deleteLocalAnime(got));
 			Assert.Null(animes.getLocalAnimeInfo("u1", "k1"));
 			Assert.False(animes.deleteLocalAnime(got));
+		}
+
+		[Fact]
+		public void LocalAnimationsOfATypeAreListedAndServerAnimationsDeleted()
+		{
+			DBCommon db = NewDb();
+			LocalAnimeTableAdapter animes = new LocalAnimeTableAdapter(db);
+			animes.insertLocalAnime(Anime("u1", "k1", 0));
+			animes.insertLocalAnime(Anime("u1", "k2", 1));
+			animes.insertLocalAnime(Anime("u1", "k3", 0));
+			animes.insertLocalAnime(Anime("u2", "k4", 0));
+			Assert.Equal(new[] { "k3", "k1" }, animes.getLocalAnimeList("u1", 0).ConvertAll(a => a.animeKey));
+			Assert.Empty(animes.getLocalAnimeList("u1", 2));
+			ServerAnimeTableAdapter server = new ServerAnimeTableAdapter(db);
+			server.insertServerAnimationFile(new List<ServerAnimeInfo> { ServerAnime("k1", "a") }, "u1");
+			Assert.False(animes.deleteServerAnimation("u2", "k1"));
+			Assert.True(animes.deleteServerAnimation("u1", "k1"));
+			Assert.Null(server.getServerAnimationFile("u1", "k1"));
 		}
 
 		[Fact]

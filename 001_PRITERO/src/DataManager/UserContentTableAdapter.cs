@@ -59,6 +59,19 @@ namespace DataManager
         public List<Bean.AdornGroupInfo> GetBuyAdornList(string userId, int type)
         {
             List<Bean.AdornGroupInfo> adornGroupList = new List<Bean.AdornGroupInfo>();
+            // 購入したグループ(groupId, groupPreviewPath)は女の子と同じ取り方
+            List<Bean.CharacterInfo> groupList = GetBuyCharacterList(userId, type);
+            if (groupList == null)
+            {
+                return null;
+            }
+            foreach (Bean.CharacterInfo group in groupList)
+            {
+                Bean.AdornGroupInfo tempAdornGroup = new Bean.AdornGroupInfo();
+                tempAdornGroup.id = group.id;
+                tempAdornGroup.previewPath = group.previewPath;
+                adornGroupList.Add(tempAdornGroup);
+            }
             return adornGroupList;
         }
 

@@ -166,15 +166,26 @@ namespace DataManager
         public bool deleteServerAnimation(string userId, string animeKey)
         {
             bool ret = false;
-
+            try
+            {
+                SQLiteCommand cmd = GetDeleteCommand(DatabaseConstants.TABLE_SERVER_ANIME,
+                                    DatabaseConstants.SERVER_ANIME_KEY + " = ?" + " AND " +
+                                    DatabaseConstants.SERVER_ANIME_USER_ID + " = ? ",
+                                    new string[] { animeKey, userId });
+                ret = this.dbCmd.ExecuteNonQuery(cmd) > 0;
+            }
+            catch (System.Data.SQLite.SQLiteException e)
+            {
+                ret = false;
+            }
             return ret;
         }
 
         public List<LocalAnimeInfo> getLocalAnimeList(string userId, int type)
         {
-            List<LocalAnimeInfo> list = new List<LocalAnimeInfo>();
+            List<LocalAnimeInfo> list = getLocalAnimeList(userId);
 
-            return list;
+            return list.FindAll(anime => anime.type == type);
         }
     }
 }

@@ -16,6 +16,17 @@ namespace DataManager
         public bool isUserLogin(string userId)
         {
             bool res = false;
+            try
+            {
+                string[] columns = { DatabaseConstants.LOGIN_USER_ID };
+                SQLiteCommand cmd = GetQueryCommand(DatabaseConstants.TABLE_LOGIN, columns, DatabaseConstants.LOGIN_USER_ID + " = ? ",
+                                                    new string[] { userId }, null, null, null);
+                res = this.dbCmd.ExecuteQuery<LoginDataTable>(cmd).Count > 0;
+            }
+            catch (System.Data.SQLite.SQLiteException e)
+            {
+                res = false;
+            }
             return res;
         }
 
@@ -44,7 +55,12 @@ namespace DataManager
 
         public void updateLoginInfo(LoginInfo loginInfo)
         {
-
+            ContentValues values = new ContentValues();
+            values.put(DatabaseConstants.LOGIN_USER_PASSWORD, loginInfo.password);
+            values.put(DatabaseConstants.LOGIN_USER_AUTO_LOGIN, loginInfo.autoLogin ? "1" : "0");
+            values.put(DatabaseConstants.LOGIN_USER_LOGIN_TIME, loginInfo.loginTime);
+            this.dbCmd.ExecuteNonQuery(GetUpdateCommand(DatabaseConstants.TABLE_LOGIN, values,
+                                       DatabaseConstants.LOGIN_USER_ID + " = ? ", new string[] { loginInfo.userId }));
         }
 
         public int deleteLoginInfo(string userId)

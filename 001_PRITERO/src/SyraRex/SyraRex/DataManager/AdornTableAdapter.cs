@@ -186,7 +186,32 @@ namespace DataManager
         public List<DataManager.Bean.AdornInfo> getNewAdorns(long time)
         {
             List<DataManager.Bean.AdornInfo> adornList = new List<DataManager.Bean.AdornInfo>();
-
+            string sql = " SELECT  A.id,  A.name,  A.adornGroupId,  A.previewPath,  A.price,  A.deadLine,  A.updateTime,  A.sortOrder  FROM Adorn A "
+                         + " WHERE A.updateTime >= " + time
+                         + " ORDER BY A.sortOrder desc ";
+            try
+            {
+                SQLiteCommand mCommand = new System.Data.SQLite.SQLiteCommand(
+                    sql, dbCmd.GetConnection());
+                AdornDataTable dt = dbCmd.ExecuteQuery<AdornDataTable>(mCommand);
+                for (int i = 0; i < dt.Count; i++)
+                {
+                    DataManager.Bean.AdornInfo info = new DataManager.Bean.AdornInfo();
+                    info.id = dt[i].id;
+                    info.name = dt[i].name;
+                    info.adornGroupId = dt[i].adornGroupId;
+                    info.previewPath = dt[i].previewPath;
+                    info.price = dt[i].price;
+                    info.deadLine = dt[i].deadLine;
+                    info.updateTime = dt[i].updateTime;
+                    info.sortOrder = dt[i].sortOrder;
+                    adornList.Add(info);
+                }
+            }
+            catch (SQLiteException)
+            {
+                adornList = null;
+            }
             return adornList;
         }
     }

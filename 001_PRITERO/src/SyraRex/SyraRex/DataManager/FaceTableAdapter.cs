@@ -59,7 +59,24 @@ namespace DataManager
         public List<DataManager.Bean.FaceInfo> getFaceInfo(String userId)
         {
             List<DataManager.Bean.FaceInfo> faceInfoList = new List<DataManager.Bean.FaceInfo>();
-
+            try
+            {
+                string[] columns = new string[] { DatabaseConstants.FACE_USER_ID, DatabaseConstants.FACE_ID, DatabaseConstants.FACE_PATH };
+                string selection = DatabaseConstants.FACE_USER_ID + " = ?";
+                FaceDataTable dt = dbCmd.ExecuteQuery<FaceDataTable>(GetQueryCommand(DatabaseConstants.TABLE_FACE, columns, selection, new string[] { userId }, null, null, null));
+                for (int i = 0; i < dt.Count; i++)
+                {
+                    DataManager.Bean.FaceInfo info = new DataManager.Bean.FaceInfo();
+                    info.userId = dt[i].userId;
+                    info.id = dt[i].id;
+                    info.path = dt[i].path;
+                    faceInfoList.Add(info);
+                }
+            }
+            catch (SQLiteException)
+            {
+                faceInfoList = null;
+            }
             return faceInfoList;
         }
 
@@ -71,7 +88,16 @@ namespace DataManager
         public bool deleteFaceInfo(DataManager.Bean.FaceInfo info)
         {
             bool flag = false;
-
+            try
+            {
+                String whereClause = DatabaseConstants.FACE_USER_ID + " = ? AND " + DatabaseConstants.FACE_ID + " = ?";
+                string[] whereArgs = new string[] { info.userId, info.id };
+                flag = dbCmd.ExecuteNonQuery(GetDeleteCommand(DatabaseConstants.TABLE_FACE, whereClause, whereArgs)) > 0;
+            }
+            catch (SQLiteException)
+            {
+                flag = false;
+            }
             return flag;
         }
 

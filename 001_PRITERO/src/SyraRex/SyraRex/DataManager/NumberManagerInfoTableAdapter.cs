@@ -31,7 +31,20 @@ namespace DataManager
         public bool insertManagedNumInfo(DataManager.Bean.NumberManagerInfo numberManagerInfo)
         {
             bool flag = false;
-
+            try
+            {
+                ContentValues mContentValues = new ContentValues();
+                mContentValues.put(DatabaseConstants.NUMBER_MANAGER_TYPE, numberManagerInfo.type);
+                mContentValues.put(DatabaseConstants.NUMBER_MANAGER_TOP_NUM, numberManagerInfo.topNum);
+                if (dbCmd.ExecuteNonQuery(GetInsertCommand(mContentValues)) != -1)
+                {
+                    flag = true;
+                }
+            }
+            catch (SQLiteException)
+            {
+                flag = false;
+            }
             return flag;
         }
 
@@ -42,6 +55,9 @@ namespace DataManager
         /// <param name="topNum">头编号</param>
         public void updateManagedNumInfo(long type, long topNum)
         {
+            ContentValues mContentValues = new ContentValues();
+            mContentValues.put(DatabaseConstants.NUMBER_MANAGER_TOP_NUM, topNum);
+            dbCmd.ExecuteNonQuery(GetUpdateCommand(DatabaseConstants.TABLE_NUMBER_MANAGER, mContentValues, DatabaseConstants.NUMBER_MANAGER_TYPE + " = " + type, null));
         }
 
         /// <summary>

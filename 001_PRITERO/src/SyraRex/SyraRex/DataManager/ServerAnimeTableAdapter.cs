@@ -24,7 +24,22 @@ namespace DataManager
         public bool insertServerAnimationFile(List<DataManager.Bean.ServerAnimeInfo> uploadedAnimeList, String userId)
         {
             bool flag = false;
-
+            try
+            {
+                flag = true;
+                foreach (DataManager.Bean.ServerAnimeInfo info in uploadedAnimeList)
+                {
+                    // 如果更新不成功，insert
+                    if (!updateServerAnimationFile(info, userId) && dbCmd.ExecuteNonQuery(GetInsertCommand(GetContentValues(info, userId))) == -1)
+                    {
+                        flag = false;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                flag = false;
+            }
             return flag;
         }
 
@@ -36,7 +51,14 @@ namespace DataManager
         public List<DataManager.Bean.ServerAnimeInfo> getServerAnimationFileList(String userId)
         {
             List<DataManager.Bean.ServerAnimeInfo> serverAnimeFileList = new List<DataManager.Bean.ServerAnimeInfo>();
-
+            try
+            {
+                serverAnimeFileList = GetServerAnimeList(DatabaseConstants.SERVER_ANIME_USER_ID + " = ?", new string[] { userId });
+            }
+            catch (SQLiteException)
+            {
+                serverAnimeFileList = null;
+            }
             return serverAnimeFileList;
         }
 
@@ -49,7 +71,18 @@ namespace DataManager
         {
 
             DataManager.Bean.ServerAnimeInfo serverAnimeFile = null;
-
+            try
+            {
+                List<DataManager.Bean.ServerAnimeInfo> list = GetServerAnimeList(DatabaseConstants.SERVER_ANIME_USER_ID + " = ? AND " + DatabaseConstants.SERVER_ANIME_KEY + " = ?", new string[] { userId, animeKey });
+                if (list.Count == 1)
+                {
+                    serverAnimeFile = list[0];
+                }
+            }
+            catch (Exception)
+            {
+                serverAnimeFile = null;
+            }
             return serverAnimeFile;
         }
 
@@ -61,8 +94,64 @@ namespace DataManager
         public bool updateServerAnimationFile(DataManager.Bean.ServerAnimeInfo serverAnimeInfo)
         {
             bool flag = false;
-
+            try
+            {
+                flag = updateServerAnimationFile(serverAnimeInfo, serverAnimeInfo.userId);
+            }
+            catch (Exception)
+            {
+                flag = false;
+            }
             return flag;
+        }
+
+        private bool updateServerAnimationFile(DataManager.Bean.ServerAnimeInfo serverAnimeInfo, String userId)
+        {
+            String whereClause = DatabaseConstants.SERVER_ANIME_USER_ID + " = ? AND " + DatabaseConstants.SERVER_ANIME_KEY + " = ?";
+            string[] whereArgs = new string[] { userId, serverAnimeInfo.animeKey };
+            return dbCmd.ExecuteNonQuery(GetUpdateCommand(DatabaseConstants.TABLE_SERVER_ANIME, GetContentValues(serverAnimeInfo, userId), whereClause, whereArgs)) > 0;
+        }
+
+        private ContentValues GetContentValues(DataManager.Bean.ServerAnimeInfo serverAnimeInfo, String userId)
+        {
+            ContentValues mContentValues = new ContentValues();
+            mContentValues.put(DatabaseConstants.SERVER_ANIME_USER_ID, userId);
+            mContentValues.put(DatabaseConstants.SERVER_ANIME_KEY, serverAnimeInfo.animeKey);
+            mContentValues.put(DatabaseConstants.SERVER_ANIME_ID, serverAnimeInfo.animeId);
+            mContentValues.put(DatabaseConstants.SERVER_ANIME_NAME, serverAnimeInfo.name);
+            mContentValues.put(DatabaseConstants.SERVER_ANIME_SIZE, serverAnimeInfo.size);
+            mContentValues.put(DatabaseConstants.SERVER_ANIME_DOWNLOAD_URL, serverAnimeInfo.downloadUrl);
+            mContentValues.put(DatabaseConstants.SERVER_ANIME_PREVIEW_IMAGE_URL, serverAnimeInfo.previewImgUrl);
+            mContentValues.put(DatabaseConstants.SERVER_ANIME_PREVIEW_IMAGE_PATH, serverAnimeInfo.previewImgPath);
+            mContentValues.put(DatabaseConstants.SERVER_ANIME_SENDOUT_ANIME_NUM, serverAnimeInfo.sendOutAnimeNum);
+            mContentValues.put(DatabaseConstants.SERVER_ANIME_PROCESSED_ANIME_NUM, serverAnimeInfo.processedAnimeNum);
+            return mContentValues;
+        }
+
+        private List<DataManager.Bean.ServerAnimeInfo> GetServerAnimeList(String selection, string[] selectionArgs)
+        {
+            List<DataManager.Bean.ServerAnimeInfo> list = new List<DataManager.Bean.ServerAnimeInfo>();
+            string[] columns = new string[] { DatabaseConstants.SERVER_ANIME_USER_ID, DatabaseConstants.SERVER_ANIME_KEY, DatabaseConstants.SERVER_ANIME_ID,
+                                              DatabaseConstants.SERVER_ANIME_NAME, DatabaseConstants.SERVER_ANIME_SIZE, DatabaseConstants.SERVER_ANIME_DOWNLOAD_URL,
+                                              DatabaseConstants.SERVER_ANIME_PREVIEW_IMAGE_URL, DatabaseConstants.SERVER_ANIME_PREVIEW_IMAGE_PATH,
+                                              DatabaseConstants.SERVER_ANIME_SENDOUT_ANIME_NUM, DatabaseConstants.SERVER_ANIME_PROCESSED_ANIME_NUM };
+            ServerAnimeDataTable dt = dbCmd.ExecuteQuery<ServerAnimeDataTable>(GetQueryCommand(DatabaseConstants.TABLE_SERVER_ANIME, columns, selection, selectionArgs, null, null, null));
+            for (int i = 0; i < dt.Count; i++)
+            {
+                DataManager.Bean.ServerAnimeInfo info = new DataManager.Bean.ServerAnimeInfo();
+                info.userId = dt[i].userId;
+                info.animeKey = dt[i].animeKey;
+                info.animeId = dt[i].animeId;
+                info.name = dt[i].name;
+                info.size = dt[i].size;
+                info.downloadUrl = dt[i].downloadURL;
+                info.previewImgUrl = dt[i].previewImageURL;
+                info.previewImgPath = dt[i].previewImagePath;
+                info.sendOutAnimeNum = dt[i].sendOutAnimeNum;
+                info.processedAnimeNum = dt[i].processedAnimeNum;
+                list.Add(info);
+            }
+            return list;
         }
     }
 

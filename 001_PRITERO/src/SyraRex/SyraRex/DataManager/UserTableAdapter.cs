@@ -78,10 +78,10 @@ namespace DataManager
         /// <param name="userInfoList">UserInfo对象列表</param>
         public void insertUserInfo(List<DataManager.Bean.UserInfo> userInfoList)
         {
-
-
-
-
+            foreach (DataManager.Bean.UserInfo userInfo in userInfoList)
+            {
+                insertUserInfo(userInfo);
+            }
         }
 
         /// <summary>
@@ -90,7 +90,10 @@ namespace DataManager
         /// <param name="userInfoList"></param>
         public void updateUserInfo(List<DataManager.Bean.UserInfo> userInfoList)
         {
-
+            foreach (DataManager.Bean.UserInfo userInfo in userInfoList)
+            {
+                updateUserInfo(userInfo);
+            }
         }
 
         /// <summary>
@@ -201,7 +204,9 @@ namespace DataManager
         /// <param name="info">用户信息</param>
         public void updatePortraitImagePath(DataManager.Bean.UserInfo info)
         {
-
+            ContentValues mContentValues = new ContentValues();
+            mContentValues.put(DatabaseConstants.USER_PORTRAIT_PATH, info.portraitPath);
+            dbCmd.ExecuteNonQuery(GetUpdateCommand(DatabaseConstants.TABLE_USER, mContentValues, "" + DatabaseConstants.USER_ID + " = ?", new string[] { info.userId }));
         }
 
     }
