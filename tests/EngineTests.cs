@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using FileManager;
 using GifManager;
@@ -83,6 +85,23 @@ namespace Tests
 			return path;
 		}
 
+		/// <summary>Runs the window's messages until the condition holds or the time is up.</summary>
+		internal static bool Until(Func<bool> condition, int ms = 3000)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(ms);
+			while(!condition() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			return condition();
+		}
+
+		static int[] Players()
+		{
+			return Process.GetProcessesByName("ffplay").Select(p => p.Id).ToArray();
+		}
+
 		static Color Pixel(PictureBox picture, int x, int y)
 		{
 			return ((Bitmap)picture.Image).GetPixel(x, y);
@@ -158,6 +177,74 @@ namespace Tests
 			Assert.Equal(new object[] { "", null, "", 0, 2 }, new object[] { anime.face.id, anime.bgImage.image, anime.adorn.id, anime.effect.value, anime.frameCount });
 			Assert.Equal(new object[] { 0f, 25f }, new object[] { anime.motion.translateX, anime.motion.translateY });
 			Assert.Equal(Color.Blue.ToArgb(), Pixel(picture, 10, 100).ToArgb());
+		}
+	
+		[Fact]
+		public void PlayAdvancesTheFramesWithTheirAudioUntilStopped()
+		{
+			PictureBox picture;
+			AnimeManager manager = NewAnime(out picture);
+			Form form = new Form();
+			form.Controls.Add(picture);
+			form.Show();
+			manager.SetMusic(new MusicInfo { value = 1, volume = 50 });
+			manager.SetSound(new SoundInfo { exist = "1", path = Factory.MusicFactory.GetPath(2), volume = 50 });
+
+			manager.Play(true);
+			Assert.Equal(AnimeManager.STATE_PLAY, manager.GetState());
+			Assert.False(AudioManager.IsStoped("music") || AudioManager.IsStoped("sound"));
+			Assert.True(Until(() => picture.Image != null && Pixel(picture, 10, 100).ToArgb() == Color.Red.ToArgb()));
+			Assert.True(Until(() => Pixel(picture, 10, 100).ToArgb() == Color.Blue.ToArgb()));
+			// the recorded sound (one second) starts again with the loop after it has ended
+			int[] playing = Players();
+			Assert.True(Until(() => Players().Except(playing).Any(), 4000));
+
+			manager.Pause();
+			Assert.Equal(AnimeManager.STATE_PAUSE, manager.GetState());
+			manager.Stop();
+			Assert.Equal(AnimeManager.STATE_INITIAL, manager.GetState());
+			Assert.True(AudioManager.IsStoped("music") && AudioManager.IsStoped("sound"));
+
+			manager.Play(false, false);
+			Assert.True(Until(() => manager.GetState() == AnimeManager.STATE_INITIAL));
+			Assert.True(AudioManager.IsStoped("music"));
+			form.Close();
+		}
+
+		[Fact]
+		public void TrackRecordsTheMovesAndPlaybackFollowsThem()
+		{
+			PictureBox picture;
+			AnimeManager manager = NewAnime(out picture);
+			AnimeInfo anime = manager.GetAnime();
+			Form form = new Form();
+			form.Controls.Add(picture);
+			form.Show();
+
+			manager.PrepareTrack();
+			manager.StartTrack();
+			for(int i = 0; i < 5; i++)
+			{
+				Until(() => false, 100);
+				manager.SetAnimeTranslate(0, 10);
+			}
+			manager.EndTrack();
+			Assert.Equal(new object[] { AnimeManager.STATE_INITIAL, 0f, 25f }, new object[] { manager.GetState(), anime.motion.translateX, anime.motion.translateY });
+			Assert.True(anime.track.count > 3, anime.track.count.ToString());
+			Assert.Equal(new[] { 25f, 50f }, new[] { anime.track.points[0, 1], anime.track.points[anime.track.count - 1, 1] });
+
+			// the motion's top is at 25 without the track, below 30 on its later points
+			manager.Play(true, false);
+			Assert.True(Until(() => picture.Image != null && Pixel(picture, 10, 30).A == 0));
+			manager.Stop();
+
+			manager.PrepareTrack();
+			manager.StartTrack();
+			manager.CancelTrack();
+			Assert.Equal(AnimeManager.STATE_INITIAL, manager.GetState());
+			manager.DeleteTrack();
+			Assert.Equal(0, anime.track.count);
+			form.Close();
 		}
 	}
 }
