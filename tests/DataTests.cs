@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data.SQLite;
 using DataManager;
 using DataManager.Bean;
 using Xunit;
@@ -15,17 +14,7 @@ namespace Tests
 			Helpers.NewAppFolder();
 			DBCommon db = new DBCommon();
 			db.Open();
-			foreach (SQLiteCommand create in new SQLiteCommand[] {
-				new LocalAnimeTableAdapter(db).PrepareCreateTableCommand(), new ServerAnimeTableAdapter(db).PrepareCreateTableCommand(),
-				new CharacterTableAdapter(db).PrepareCreateTableCommand(), new MotionTableAdapter(db).PrepareCreateTableCommand(),
-				new AdornGroupTableAdapter(db).PrepareCreateTableCommand(), new AdornTableAdapter(db).PrepareCreateTableCommand(),
-				new UserContentTableAdapter(db).PrepareCreateTableCommand(), new UserFavoriteTableAdapter(db).PrepareCreateTableCommand(),
-				new FaceTableAdapter(db).PrepareCreateTableCommand(), new UserTableAdapter(db).PrepareCreateTableCommand(),
-				new LoginTableAdapter(db).PrepareCreateTableCommand(), new NumberManagerInfoTableAdapter(db).PrepareCreateTableCommand(),
-				new VersionTableAdapter(db).PrepareCreateTableCommand() })
-			{
-				db.ExecuteNonQuery(create);
-			}
+			AnimeMaker.Program.CreateTables(db);
 			return db;
 		}
 

@@ -246,5 +246,19 @@ namespace Tests
 			Assert.Equal(0, anime.track.count);
 			form.Close();
 		}
+	
+		[Fact]
+		public void TheProgramOpensATemplateAndPlaysIt()
+		{
+			string dir = Helpers.NewAppFolder();
+			AnimeMaker.MainForm form = AnimeMaker.Program.Start(dir, new[] { Template(dir, Color.Red, Color.Blue).path });
+			Assert.True(File.Exists(Config.GetConfig().DBPath));
+			form.Show();
+			PictureBox picture = (PictureBox)form.Controls[0];
+			Assert.True(Until(() => picture.Image != null && Pixel(picture, 10, 100).ToArgb() == Color.Red.ToArgb()));
+			Assert.Equal(AnimeManager.STATE_PLAY, AnimeManager.GetInstance().GetState());
+			form.Close();
+			Assert.Equal(AnimeManager.STATE_INITIAL, AnimeManager.GetInstance().GetState());
+		}
 	}
 }
