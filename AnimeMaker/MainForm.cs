@@ -31,9 +31,9 @@ namespace AnimeMaker
         /// <summary>
         /// .wk / .ava は作品として、それ以外はモーションとして開き、繰り返し再生する。
         /// </summary>
-        protected override void OnLoad(EventArgs e)
+        protected override void OnShown(EventArgs e)
         {
-            base.OnLoad(e);
+            base.OnShown(e);
             if (null == mFile)
             {
                 return;

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Diagnostics;
@@ -6,6 +8,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using FileManager;
+using DataManager;
 using GifManager;
 using Info;
 using Services.Manager;
@@ -57,7 +60,8 @@ namespace Tests
 			return new MotionInfo { path = FileTests.WriteMotion(dir + "motion", MotionFile.header, gif, xml) };
 		}
 
-		/// <summary>The engine on a new program folder, drawing into a 300x200 PictureBox, with a new animation of a red and a blue frame.</summary>
+		/// <summary>The engine as the program starts it on a new program folder (300x200 PictureBox, catalogue),
+		/// with a new animation of a red and a blue frame.</summary>
 		internal static AnimeManager NewAnime(out PictureBox picture)
 		{
 			string dir = Helpers.NewAppFolder();
@@ -68,10 +72,8 @@ namespace Tests
 				Directory.CreateDirectory(Path.GetDirectoryName(dir + file.Substring(bin.Length)));
 				File.Copy(file, dir + file.Substring(bin.Length));
 			}
+			picture = (PictureBox)AnimeMaker.Program.Start(dir, new string[0]).Controls[0];
 			AnimeManager manager = AnimeManager.GetInstance();
-			picture = new PictureBox { Width = 300, Height = 200 };
-			manager.SetPictureBox(picture);
-			manager.SetRangeImage(new Bitmap(10, 10));
 			manager.NewAnime();
 			Assert.True(manager.SetMotion(Template(dir, Color.Red, Color.Blue)));
 			return manager;
@@ -184,8 +186,7 @@ namespace Tests
 		{
 			PictureBox picture;
 			AnimeManager manager = NewAnime(out picture);
-			Form form = new Form();
-			form.Controls.Add(picture);
+			Form form = picture.FindForm();
 			form.Show();
 			manager.SetMusic(new MusicInfo { value = 1, volume = 50 });
 			manager.SetSound(new SoundInfo { exist = "1", path = Factory.MusicFactory.GetPath(2), volume = 50 });
@@ -217,8 +218,7 @@ namespace Tests
 			PictureBox picture;
 			AnimeManager manager = NewAnime(out picture);
 			AnimeInfo anime = manager.GetAnime();
-			Form form = new Form();
-			form.Controls.Add(picture);
+			Form form = picture.FindForm();
 			form.Show();
 
 			manager.PrepareTrack();
@@ -259,6 +259,113 @@ namespace Tests
 			Assert.Equal(AnimeManager.STATE_PLAY, AnimeManager.GetInstance().GetState());
 			form.Close();
 			Assert.Equal(AnimeManager.STATE_INITIAL, AnimeManager.GetInstance().GetState());
+		}
+	
+		[Fact]
+		public void SaveWritesAWorkAndAFinishedFileWithTheirCatalogueRows()
+		{
+			PictureBox picture;
+			AnimeManager manager = NewAnime(out picture);
+			string dir = Config.GetConfig().ApplicationPath;
+			manager.SetFace(new Info.FaceInfo { id = "f1", path = SaveImage(dir + "face.png", 50, 50, Color.Lime) });
+			manager.SetSound(new SoundInfo { exist = "1", path = Factory.MusicFactory.GetPath(2), volume = 50, recoderTime = 10 });
+			Assert.True(manager.Save(new ArrayList { 0, 1 }, "mine"));
+
+			DBCommon db = new DBCommon();
+			db.Open();
+			List<DataManager.Bean.LocalAnimeInfo> rows = new LocalAnimeTableAdapter(db).getLocalAnimeList(Constants.COMMON_USER);
+			db.Close();
+			rows.Sort((a, b) => a.type - b.type);
+			string store = Config.GetConfig().GetAnimePath(Constants.COMMON_USER);
+			Assert.Equal(new[] { "0", "1" }, rows.Select(r => r.animeId));
+			Assert.Equal(new[] { store + "0/anime.wk", store + "1/anime.ava" }, rows.Select(r => r.binPath));
+			Assert.Equal(new[] { store + "0/preview.png", store + "1/preview.png" }, rows.Select(r => r.previewPath));
+			foreach(DataManager.Bean.LocalAnimeInfo row in rows)
+			{
+				Assert.Matches("^[0-9A-F:]{17}[0-9]{17}$", row.animeKey);
+				Assert.Equal("mine", row.name);
+				Assert.True(File.Exists(row.binPath));
+				Assert.Equal(new Size(300, 200), new Bitmap(row.previewPath).Size);
+			}
+		}
+
+		[Fact]
+		public void OpenGivesBackTheSavedPartsOrSaysWhatIsWrong()
+		{
+			PictureBox picture;
+			AnimeManager manager = NewAnime(out picture);
+			string dir = Config.GetConfig().ApplicationPath;
+			manager.SetFace(new Info.FaceInfo { id = "f1", path = SaveImage(dir + "face.png", 50, 50, Color.Lime) });
+			manager.SetSound(new SoundInfo { exist = "1", path = Factory.MusicFactory.GetPath(2), volume = 50, recoderTime = 10 });
+			manager.SetEffect(2);
+			Assert.True(manager.Save(new ArrayList { 0, 1 }, "mine"));
+			string store = Config.GetConfig().GetAnimePath(Constants.COMMON_USER);
+
+			foreach(int type in new[] { 0, 1 })
+			{
+				AnimeInfo info = new AnimeInfo { type = type, path = store + type + (type == 0 ? "/anime.wk" : "/anime.ava"), previewPath = store + type + "/preview.png" };
+				Assert.Equal(AnimeManager.RTN_OK, manager.SetAnime(info));
+				AnimeInfo open = manager.GetAnime();
+				Assert.Equal(new object[] { "mine", type == 0 ? "f1" : "1", "1", 2, 2, 0.75f }, new object[] { open.name, open.face.id, open.sound.exist, open.effect.value, open.frameCount, open.motion.scale });
+				Assert.NotNull(open.face.image);
+			}
+
+			// saved again from the opened .ava, the preview is the one it was opened with
+			manager.GetAnime().previewPath = SaveImage(dir + "preview.png", 300, 200, Color.Yellow);
+			Assert.True(manager.Save(new ArrayList { 1 }, "again"));
+			Assert.Equal(Color.Yellow.ToArgb(), new Bitmap(store + "2/preview.png").GetPixel(150, 100).ToArgb());
+
+			AnimeInfo work = new AnimeInfo { type = 0, path = store + "0/anime.wk" };
+			Assert.Equal(AnimeManager.RTN_OK, manager.SetAnime(work));
+			work.music.value = 99;
+			Assert.True(new WkFile().MakeFile(work, dir + "music.wk"));
+			work.music.value = 1;
+			work.effect.value = 99;
+			Assert.True(new WkFile().MakeFile(work, dir + "effect.wk"));
+			Assert.Equal(AnimeManager.RTN_VERSION_ERROR, manager.SetAnime(new AnimeInfo { type = 0, path = dir + "music.wk" }));
+			Assert.Equal(AnimeManager.RTN_VERSION_ERROR, manager.SetAnime(new AnimeInfo { type = 0, path = dir + "effect.wk" }));
+			File.Delete(dir + "face.png");
+			Assert.Equal(AnimeManager.RTN_FACE_NOT_EXIST, manager.SetAnime(new AnimeInfo { type = 0, path = store + "0/anime.wk" }));
+			Assert.Equal("", manager.GetAnime().face.id);
+			File.WriteAllBytes(dir + "broken", new byte[] { 4, 1, 2 });
+			Assert.Equal(AnimeManager.RTN_FILE_ERROR, manager.SetAnime(new AnimeInfo { type = 0, path = dir + "broken" }));
+			Assert.Equal(AnimeManager.RTN_FILE_ERROR, manager.SetAnime(new AnimeInfo { type = 1, path = dir + "broken" }));
+		}
+
+		[Fact]
+		public void ExportWritesAGifAndAnMp4OrGivesTheError()
+		{
+			PictureBox picture;
+			AnimeManager manager = NewAnime(out picture);
+			string dir = Config.GetConfig().ApplicationPath;
+			manager.SetName("walk");
+			AnimeManager.ExportParameter parameter = new AnimeManager.ExportParameter { mode = AnimeManager.ExportMode.Gif, logo = new Bitmap(20, 10), mark = new Bitmap(30, 10), FilePath = dir + "out" };
+			string gif = dir + "out\\walk.gif";
+			foreach(int frames in new[] { 2, 5 })
+			{
+				manager.GetAnime().track = new TrackInfo { count = frames == 2 ? 0 : 5, points = new float[5, 2] };
+				Assert.Equal("", manager.ExportAnime(parameter));
+				Image image = Image.FromFile(gif);
+				Assert.Equal(new Size(300, 246), image.Size);
+				Assert.Equal(frames, image.GetFrameCount(System.Drawing.Imaging.FrameDimension.Time));
+				Assert.Equal(10, BitConverter.ToInt32(image.GetPropertyItem(0x5100).Value, 0));
+				image.Dispose();
+			}
+
+			parameter.mode = AnimeManager.ExportMode.Mp4;
+			string mp4 = dir + "out\\walk.mp4";
+			foreach(int music in new[] { 0, 1 })
+			{
+				manager.SetMusic(new MusicInfo { value = music });
+				Assert.Equal("", manager.ExportAnime(parameter));
+				string boxes = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(mp4));
+				Assert.Equal("ftyp", boxes.Substring(4, 4));
+				Assert.Contains("mp4v", boxes);
+				Assert.Equal(music == 1, boxes.Contains("mp4a"));
+			}
+
+			File.Delete(dir + "ffmpeg");
+			Assert.NotEqual("", manager.ExportAnime(parameter));
 		}
 	}
 }

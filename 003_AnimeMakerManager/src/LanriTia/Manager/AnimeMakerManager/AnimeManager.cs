@@ -1422,6 +1422,7 @@ namespace Services.Manager
                     di2.Delete(true);
                 }
                 di2.Parent.Create();
+                di.Refresh();
                 di.MoveTo(storePath);
 
                 LocalAnimeInfo animeInfo = new LocalAnimeInfo();
