@@ -124,7 +124,7 @@ namespace Tests
 			Assert.Equal(0, Pixel(picture, 112, 100).A);
 			Assert.Equal(0, Pixel(picture, 150, 10).A);
 		}
-	
+
 		[Fact]
 		public void PartsAreDrawnIntoTheFrameAndMoveInsideIt()
 		{
@@ -180,7 +180,7 @@ namespace Tests
 			Assert.Equal(new object[] { 0f, 25f }, new object[] { anime.motion.translateX, anime.motion.translateY });
 			Assert.Equal(Color.Blue.ToArgb(), Pixel(picture, 10, 100).ToArgb());
 		}
-	
+
 		[Fact]
 		public void PlayAdvancesTheFramesWithTheirAudioUntilStopped()
 		{
@@ -246,7 +246,7 @@ namespace Tests
 			Assert.Equal(0, anime.track.count);
 			form.Close();
 		}
-	
+
 		[Fact]
 		public void TheProgramOpensATemplateAndPlaysIt()
 		{
@@ -260,16 +260,25 @@ namespace Tests
 			form.Close();
 			Assert.Equal(AnimeManager.STATE_INITIAL, AnimeManager.GetInstance().GetState());
 		}
-	
-		[Fact]
-		public void SaveWritesAWorkAndAFinishedFileWithTheirCatalogueRows()
+
+		/// <summary>A new animation with a face, a recorded sound and an effect, saved as a .wk and an .ava.</summary>
+		static AnimeManager SaveAnime(out string dir)
 		{
 			PictureBox picture;
 			AnimeManager manager = NewAnime(out picture);
-			string dir = Config.GetConfig().ApplicationPath;
+			dir = Config.GetConfig().ApplicationPath;
 			manager.SetFace(new Info.FaceInfo { id = "f1", path = SaveImage(dir + "face.png", 50, 50, Color.Lime) });
 			manager.SetSound(new SoundInfo { exist = "1", path = Factory.MusicFactory.GetPath(2), volume = 50, recoderTime = 10 });
+			manager.SetEffect(2);
 			Assert.True(manager.Save(new ArrayList { 0, 1 }, "mine"));
+			return manager;
+		}
+
+		[Fact]
+		public void SaveWritesAWorkAndAFinishedFileWithTheirCatalogueRows()
+		{
+			string dir;
+			AnimeManager manager = SaveAnime(out dir);
 
 			DBCommon db = new DBCommon();
 			db.Open();
@@ -292,13 +301,8 @@ namespace Tests
 		[Fact]
 		public void OpenGivesBackTheSavedPartsOrSaysWhatIsWrong()
 		{
-			PictureBox picture;
-			AnimeManager manager = NewAnime(out picture);
-			string dir = Config.GetConfig().ApplicationPath;
-			manager.SetFace(new Info.FaceInfo { id = "f1", path = SaveImage(dir + "face.png", 50, 50, Color.Lime) });
-			manager.SetSound(new SoundInfo { exist = "1", path = Factory.MusicFactory.GetPath(2), volume = 50, recoderTime = 10 });
-			manager.SetEffect(2);
-			Assert.True(manager.Save(new ArrayList { 0, 1 }, "mine"));
+			string dir;
+			AnimeManager manager = SaveAnime(out dir);
 			string store = Config.GetConfig().GetAnimePath(Constants.COMMON_USER);
 
 			foreach(int type in new[] { 0, 1 })
