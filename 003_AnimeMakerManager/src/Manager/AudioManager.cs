@@ -53,7 +53,7 @@ namespace Services.Manager
 
         private static Process Play(string path, int volume)
         {
-            ProcessStartInfo start = new ProcessStartInfo("ffplay", "-nodisp -autoexit -loglevel quiet -volume " + volume + " \"" + path + "\"");
+            ProcessStartInfo start = new ProcessStartInfo("ffplay", "-nodisp -autoexit -nostats -loglevel quiet -volume " + volume + " \"" + path + "\"");
             start.UseShellExecute = false;
             return Process.Start(start);
         }
