@@ -9,8 +9,8 @@ using System.Text;
 namespace GifManager
 {
     /// <summary>
-    /// Writes an animated GIF89a file: Start, SetDelay, SetRepeat, AddFrame per frame, Finish.
-    /// Each frame gets its own 256-colour table from Quantize.
+    /// アニメーションGIF（GIF89a）を書き出す。Start、SetDelay、SetRepeat、フレームごとにAddFrame、Finish。
+    /// 各フレームはQuantizeで作った256色のカラーテーブルを持つ。
     /// </summary>
     public abstract class AnimatedGifEncoder
     {
@@ -27,7 +27,7 @@ namespace GifManager
         }
 
         /// <summary>
-        /// Delay of each frame in milliseconds (stored in 1/100 s).
+        /// 各フレームの表示時間（ms、ファイルには1/100秒で保存）。
         /// </summary>
         public void SetDelay(int ms)
         {
@@ -35,7 +35,7 @@ namespace GifManager
         }
 
         /// <summary>
-        /// Number of loops, 0 for endless.
+        /// 繰り返し回数（0は無限）。
         /// </summary>
         public void SetRepeat(int count)
         {
@@ -53,7 +53,7 @@ namespace GifManager
 
             if (mFirstFrame)
             {
-                // logical screen descriptor without global colour table, NETSCAPE2.0 loop block
+                //論理画面記述子（グローバルカラーテーブルなし）、NETSCAPE2.0の繰り返しブロック
                 mWriter.Write((short)frame.Width);
                 mWriter.Write((short)frame.Height);
                 mWriter.Write(new byte[] { 0, 0, 0, 0x21, 0xFF, 11 });
@@ -63,13 +63,13 @@ namespace GifManager
                 mWriter.Write((byte)0);
                 mFirstFrame = false;
             }
-            // graphic control extension with the delay
+            //表示時間のグラフィック制御拡張
             mWriter.Write(new byte[] { 0x21, 0xF9, 4, 0 });
             mWriter.Write((short)mDelay);
             mWriter.Write(new byte[] { 0, 0 });
-            // image descriptor with a local 256-colour table
+            //イメージ記述子とローカルカラーテーブル（256色）
             mWriter.Write((byte)0x2C);
-            mWriter.Write(0); // left and top
+            mWriter.Write(0); //左端、上端
             mWriter.Write((short)frame.Width);
             mWriter.Write((short)frame.Height);
             mWriter.Write((byte)0x87);
@@ -88,12 +88,12 @@ namespace GifManager
         }
 
         /// <summary>
-        /// Reduces the ARGB pixels to at most 256 colours: fills indices, returns the colour table.
+        /// ARGBの画素を256色以下に減色する。indicesに色番号を入れ、カラーテーブルを返す。
         /// </summary>
         protected abstract Color[] Quantize(int[] pixels, byte[] indices);
 
         /// <summary>
-        /// Writes the image data: LZW codes (8-bit start size) in sub-blocks of at most 255 bytes.
+        /// 画像データを書き出す。LZW符号（開始8ビット）を255バイト以下のサブブロックで。
         /// </summary>
         private void WriteLzw(byte[] indices)
         {

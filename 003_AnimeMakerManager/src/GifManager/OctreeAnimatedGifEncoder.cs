@@ -4,9 +4,8 @@ using System.Drawing;
 namespace GifManager
 {
     /// <summary>
-    /// Animated GIF encoder whose colour tables come from an octree quantizer:
-    /// each colour goes down one level per bit of red, green and blue; while there are more than
-    /// 256 leaves, the deepest node is merged into one leaf holding the mean of its colours.
+    /// 八分木で減色するアニメーションGIFエンコーダ。
+    /// 色はR、G、Bの1ビットごとに1段下り、葉が256を超える間、一番深い節をその色の平均の葉にまとめる。
     /// </summary>
     public class OctreeAnimatedGifEncoder : AnimatedGifEncoder
     {
@@ -79,7 +78,7 @@ namespace GifManager
         }
 
         /// <summary>
-        /// Merges the children of the deepest reducible node into it; returns how many leaves fewer there are.
+        /// 一番深い節の子をまとめて葉にする。減った葉の数を返す。
         /// </summary>
         private static int Reduce(List<Node>[] reducible)
         {
