@@ -230,6 +230,7 @@ namespace Tests
 			Assert.Equal(new[] { "u2", "u1" }, list.ConvertAll(l => l.userId));
 			Assert.Equal(new[] { "b", "a" }, list.ConvertAll(l => l.password));
 			Assert.Equal(new[] { false, true }, list.ConvertAll(l => l.autoLogin));
+			Assert.Equal(new[] { "u2" }, logins.getLoginedAcounts(1).ConvertAll(l => l.userId));
 			Assert.Equal(1, logins.deleteLoginInfo("u2"));
 			Assert.Equal(0, logins.deleteLoginInfo("u2"));
 			Assert.Equal(new[] { "u1" }, logins.getLoginedAcounts(5).ConvertAll(l => l.userId));

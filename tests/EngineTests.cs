@@ -270,6 +270,14 @@ namespace Tests
 			manager.SetFace(new Info.FaceInfo { id = "f1", path = SaveImage(dir + "face.png", 50, 50, Color.Lime) });
 			manager.SetSound(new SoundInfo { exist = "1", path = Factory.MusicFactory.GetPath(2), volume = 50, recoderTime = 10 });
 			manager.SetEffect(2);
+			// a full-length track: 200 points (20 s)
+			TrackInfo track = new TrackInfo { count = 200, points = new float[200, 2] };
+			for(int i = 0; i < 200; i++)
+			{
+				track.points[i, 0] = 29.85f;
+				track.points[i, 1] = 19.9f;
+			}
+			manager.GetAnime().track = track;
 			Assert.True(manager.Save(new ArrayList { 0, 1 }, "mine"));
 			return manager;
 		}
@@ -310,7 +318,7 @@ namespace Tests
 				AnimeInfo info = new AnimeInfo { type = type, path = store + type + (type == 0 ? "/anime.wk" : "/anime.ava"), previewPath = store + type + "/preview.png" };
 				Assert.Equal(AnimeManager.RTN_OK, manager.SetAnime(info));
 				AnimeInfo open = manager.GetAnime();
-				Assert.Equal(new object[] { "mine", type == 0 ? "f1" : "1", "1", 2, 2, 0.75f }, new object[] { open.name, open.face.id, open.sound.exist, open.effect.value, open.frameCount, open.motion.scale });
+				Assert.Equal(new object[] { "mine", type == 0 ? "f1" : "1", "1", 2, 2, 0.75f, 200, 19.9f }, new object[] { open.name, open.face.id, open.sound.exist, open.effect.value, open.frameCount, open.motion.scale, open.track.count, open.track.points[199, 1] });
 				Assert.NotNull(open.face.image);
 			}
 
@@ -328,6 +336,12 @@ namespace Tests
 			Assert.True(new WkFile().MakeFile(work, dir + "effect.wk"));
 			Assert.Equal(AnimeManager.RTN_VERSION_ERROR, manager.SetAnime(new AnimeInfo { type = 0, path = dir + "music.wk" }));
 			Assert.Equal(AnimeManager.RTN_VERSION_ERROR, manager.SetAnime(new AnimeInfo { type = 0, path = dir + "effect.wk" }));
+			// a bubble this version does not ship (a newer version's number 3) is left out
+			work.effect.value = 2;
+			work.text.id = "3";
+			Assert.True(new WkFile().MakeFile(work, dir + "bubble.wk"));
+			Assert.Equal(AnimeManager.RTN_OK, manager.SetAnime(new AnimeInfo { type = 0, path = dir + "bubble.wk" }));
+			Assert.Null(manager.GetAnime().text.image);
 			File.Delete(dir + "face.png");
 			Assert.Equal(AnimeManager.RTN_FACE_NOT_EXIST, manager.SetAnime(new AnimeInfo { type = 0, path = store + "0/anime.wk" }));
 			Assert.Equal("", manager.GetAnime().face.id);
@@ -344,7 +358,8 @@ namespace Tests
 			string dir = Config.GetConfig().ApplicationPath;
 			manager.SetName("walk");
 			AnimeManager.ExportParameter parameter = new AnimeManager.ExportParameter { mode = AnimeManager.ExportMode.Gif, logo = new Bitmap(20, 10), mark = new Bitmap(30, 10), FilePath = dir + "out" };
-			string gif = dir + "out\\walk.gif";
+			string gif = dir + "out/walk.gif";
+			string[] temp = Directory.GetFileSystemEntries(Path.GetTempPath());
 			foreach(int frames in new[] { 2, 5 })
 			{
 				manager.GetAnime().track = new TrackInfo { count = frames == 2 ? 0 : 5, points = new float[5, 2] };
@@ -357,7 +372,7 @@ namespace Tests
 			}
 
 			parameter.mode = AnimeManager.ExportMode.Mp4;
-			string mp4 = dir + "out\\walk.mp4";
+			string mp4 = dir + "out/walk.mp4";
 			foreach(int music in new[] { 0, 1 })
 			{
 				manager.SetMusic(new MusicInfo { value = music });
@@ -370,6 +385,7 @@ namespace Tests
 
 			File.Delete(dir + "ffmpeg");
 			Assert.NotEqual("", manager.ExportAnime(parameter));
+			Assert.Equal(temp, Directory.GetFileSystemEntries(Path.GetTempPath()));
 		}
 	}
 }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Log;
 using Util;
@@ -36,13 +35,13 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CompressThenExtractWritesTheEntryBesideABackslash()
+		public void CompressThenExtractWritesTheEntryIntoTheFolder()
 		{
 			string dir = Helpers.NewAppFolder() + "out";
 			byte[] zip = UtilFunc.Compress(new byte[] { 1, 2, 3 }, "a.bin");
 			UtilFunc.Extract(zip, dir);
 			Assert.True(Directory.Exists(dir));
-			Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(dir + "\\a.bin"));
+			Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(dir + "/a.bin"));
 		}
 
 		[Fact]
@@ -65,33 +64,33 @@ namespace Tests
 		{
 		}
 
-		[DllImport("libc")]
-		static extern int symlink(string target, string link);
-
 		[Fact]
 		public void FormSettingXmlPutsTheControlsBack()
 		{
-			// The writers take "Resource\\FormConfig\\f.xml" as one file name, XmlDocument.Load as a path
-			// with folders (as Windows takes both): link the two so the code runs as it does there.
 			string app = Helpers.NewAppFolder();
 			Directory.CreateDirectory(app + "Resource/FormConfig");
-			symlink(app + "Resource\\FormConfig\\f.xml", app + "Resource/FormConfig/f.xml");
 			SettingForm form = new SettingForm { Name = "SettingForm", Text = "Main", Width = 400, Height = 300 };
 			Label label = new Label { Name = "lbl", Text = "Hello", Width = 50, Height = 20, Location = new Point(5, 6) };
 			DataGridView grid = new DataGridView { Name = "grid" };
 			grid.Columns.Add("col1", "Header 1");
 			form.Controls.Add(label);
 			form.Controls.Add(grid);
+			// a grid inside a panel
+			Panel panel = new Panel { Name = "pnlMain" };
+			DataGridView inner = new DataGridView { Name = "gridInner" };
+			inner.Columns.Add("qty", "Quantity");
+			panel.Controls.Add(inner);
+			form.Controls.Add(panel);
 			FormControlsSetting.CreateFormSettingXml(form, "f.xml");
 
-			form.Text = label.Text = grid.Columns[0].HeaderText = "changed";
+			form.Text = label.Text = grid.Columns[0].HeaderText = inner.Columns[0].HeaderText = "changed";
 			form.Width = label.Width = 99;
 			label.Location = new Point(70, 80);
 			FormControlsSetting.SetFormControls(form, "f.xml");
 
 			Assert.Equal(new object[] { "Main", 400, 300 }, new object[] { form.Text, form.Width, form.Height });
 			Assert.Equal(new object[] { "Hello", 50, 20, new Point(5, 6) }, new object[] { label.Text, label.Width, label.Height, label.Location });
-			Assert.Equal("Header 1", grid.Columns[0].HeaderText);
+			Assert.Equal(new[] { "Header 1", "Quantity" }, new[] { grid.Columns[0].HeaderText, inner.Columns[0].HeaderText });
 		}
 
 		[Fact]
@@ -103,7 +102,7 @@ namespace Tests
 			Assert.Equal("E42", ex.ExceptionId);
 
 			string file = (string)typeof(Logger).GetField("FileName", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-			Assert.EndsWith(DateTime.Now.ToString("yyyyMMdd") + ".log", file);
+			Assert.Equal(Environment.CurrentDirectory + "/Log/" + DateTime.Now.ToString("yyyyMMdd") + ".log", file);
 			string[] lines = File.ReadAllLines(file);
 			string date = DateTime.Now.ToString("yyyy/MM/dd ");
 			int i = Array.FindLastIndex(lines, l => l.EndsWith(" tag:first"));

@@ -15,7 +15,7 @@ namespace FileManager
 		/// <summary>
 		/// config file最大バイト数
 		/// </summary>
-		private const int CONFIG_FILE_MAX_SIZE = 10000;
+		private const int CONFIG_FILE_MAX_SIZE = 50000;
 
 		/// <summary>
 		/// ファイル開始ID

@@ -103,7 +103,7 @@ namespace Util
 				string dirPath = Path.GetFileName(zipEntry.Name);
 				if (dirPath != String.Empty)
 				{
-					FileStream fileWriter = File.Create(path+"\\"+dirPath);
+					FileStream fileWriter = File.Create(path+Constants.SLASH+dirPath);
 
 					int size = 2048;
 					byte[] buffer = new byte[2048];

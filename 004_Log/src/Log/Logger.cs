@@ -12,7 +12,7 @@ namespace Log
         {
             if(Path == null)
             {
-                Path = System.Environment.CurrentDirectory + "\\Log\\";
+                Path = System.Environment.CurrentDirectory + "/Log/";
             }
             if(FileName == null)
             {
@@ -42,7 +42,7 @@ namespace Log
         {
             if(Path == null)
             {
-                Path = System.Environment.CurrentDirectory + "\\Log\\";
+                Path = System.Environment.CurrentDirectory + "/Log/";
             }
             if(FileName == null)
             {

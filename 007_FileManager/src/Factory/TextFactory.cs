@@ -25,7 +25,7 @@ namespace Factory
 
 		public static TextInfo GetText(int index)
 		{
-			int[] area = TEXTS[index - 1];
+			int[] area = index <= TEXTS.Length ? TEXTS[index - 1] : new int[4];
 			TextInfo info = new TextInfo();
 			info.id = index.ToString();
 			info.path = Config.GetConfig().ApplicationPath + "Resource/Text/" + index + ".png";

@@ -14,7 +14,7 @@ namespace FileManager
     {
         public const Byte header          = 4;
         public const int HEADER_LENGTH    = 25;
-        private const int CONFIG_FILE_MAX_SIZE = 10000;
+        private const int CONFIG_FILE_MAX_SIZE = 50000;
 
         public int configPos;
         public int configLength;

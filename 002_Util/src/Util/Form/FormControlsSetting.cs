@@ -14,7 +14,7 @@ namespace Util
 		{
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.XmlResolver = null;
-			xmlDoc.Load(Config.GetConfig().ApplicationPath + "Resource\\FormConfig\\" + configFileName);
+			xmlDoc.Load(Config.GetConfig().ApplicationPath + "Resource" + Constants.SLASH + "FormConfig" + Constants.SLASH + configFileName);
 			XmlNode formNode = xmlDoc.SelectSingleNode("FormConfig/Form[@Name='" + form.Name + "']");
 
 			form.Text = formNode.SelectSingleNode("Text").InnerText;
@@ -63,7 +63,7 @@ namespace Util
 			}
 			foreach (Control childControl in control.Controls)
 			{
-				if (childControl.HasChildren)
+				if (childControl.GetType() != typeof(DataGridView) && childControl.HasChildren)
 				{
 					//子コントロール
 					SetNormalControl(formNode, childControl);
@@ -110,7 +110,7 @@ namespace Util
 		/// <param name="fileName">設定ファイル名</param>
 		public static void CreateFormSettingXml(Form form, string fileName)
 		{
-			fileName = Config.GetConfig().ApplicationPath + "Resource\\FormConfig\\" + fileName;
+			fileName = Config.GetConfig().ApplicationPath + "Resource" + Constants.SLASH + "FormConfig" + Constants.SLASH + fileName;
 			if (System.IO.File.Exists(fileName))
 			{
 				System.IO.File.Delete(fileName);

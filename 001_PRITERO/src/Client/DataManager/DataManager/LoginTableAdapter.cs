@@ -102,7 +102,7 @@ namespace DataManager
                         loginInfo.autoLogin = (lists[i].autoLogin == 1) ? true : false;
                     }
                     userInfoList.Add(loginInfo);
-                    if (i == count)
+                    if (i + 1 == count)
                     {
                         return userInfoList;
                     }

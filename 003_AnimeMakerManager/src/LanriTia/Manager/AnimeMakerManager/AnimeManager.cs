@@ -1618,7 +1618,7 @@ namespace Services.Manager
 
         public string ExportAnime(ExportParameter parameter)
         {
-            string path = Path.GetTempPath().TrimEnd("\\".ToCharArray()) + "\\" + Guid.NewGuid().ToString() + "\\";
+            string path = Path.GetTempPath().TrimEnd(Constants.SLASH.ToCharArray()) + Constants.SLASH + Guid.NewGuid().ToString() + Constants.SLASH;
             List<Bitmap> listBmp = null;
             try
             {
@@ -1632,13 +1632,13 @@ namespace Services.Manager
                 }
                 if ((parameter.mode & ExportMode.Gif) == ExportMode.Gif)
                 {
-                    File.Delete(parameter.FilePath + "\\" + mAnimeInfo.name + ".gif");
-                    ExportToGif(path, parameter.FilePath + "\\" + mAnimeInfo.name + ".gif", listBmp, frameRate);
+                    File.Delete(parameter.FilePath + Constants.SLASH + mAnimeInfo.name + ".gif");
+                    ExportToGif(path, parameter.FilePath + Constants.SLASH + mAnimeInfo.name + ".gif", listBmp, frameRate);
                 }
                 if ((parameter.mode & ExportMode.Mp4) == ExportMode.Mp4)
                 {
-                    File.Delete(parameter.FilePath + "\\" + mAnimeInfo.name + ".mp4");
-                    ExportToMp4(path, parameter.FilePath + "\\" + mAnimeInfo.name + ".mp4", listBmp, frameRate);
+                    File.Delete(parameter.FilePath + Constants.SLASH + mAnimeInfo.name + ".mp4");
+                    ExportToMp4(path, parameter.FilePath + Constants.SLASH + mAnimeInfo.name + ".mp4", listBmp, frameRate);
                 }
                 return string.Empty;
             }
