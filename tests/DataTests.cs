@@ -55,6 +55,10 @@ namespace Tests
 			Assert.Equal(new[] { "c2" }, characters.GetNewCharacterList(1500).ConvertAll(c => c.id));
 			new UserFavoriteTableAdapter(db).InsertUserFavoriteInfo("u1", "m1");
 			Assert.Equal(new[] { "c1" }, characters.GetFavoriteCharacterList("u1", 0).ConvertAll(c => c.id));
+			// closed and opened again, the same catalogue answers
+			db.Close();
+			db.Open();
+			Assert.Equal("renamed", characters.GetCharacter("c1").name);
 			Assert.Empty(characters.GetFavoriteCharacterList("u2", 0));
 		}
 

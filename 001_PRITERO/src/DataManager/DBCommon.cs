@@ -34,6 +34,10 @@ namespace DataManager
 
         public void Open()
         {
+            if (null == sqLiteConnection)
+            {
+                sqLiteConnection = new SQLiteConnection("data source=" + Config.GetConfig().DBPath);
+            }
             if (ConnectionState.Closed == sqLiteConnection.State)
             {
                 sqLiteConnection.Open();

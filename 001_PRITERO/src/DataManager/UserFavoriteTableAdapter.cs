@@ -14,7 +14,7 @@ namespace DataManager
 
         public bool InsertUserFavoriteInfo(string userId, string id) {
             SQLiteCommand command = null;
-            bool result = true;
+            bool result = false;
             try {
                 ContentValues values = new ContentValues();
                 values.put(DatabaseConstants.USER_FAVORITE_USER_ID, userId);
