@@ -160,6 +160,17 @@ namespace Tests
 			Assert.Equal(new[] { 5, 6 }, new[] { s.width, s.height });
 			CvSlice slice = cxtypes.cvSlice(1, 9);
 			Assert.Equal(new[] { 1, 9 }, new[] { slice.start_index, slice.end_index });
+			Assert.Equal(cxtypes.CvRNG(), cxtypes.CvRNG(0));
+			Assert.Equal(5UL, cxtypes.CvRNG(5));
+
+			// an edge from u to v: its next edge is next[0] at u, next[1] at v
+			IntPtr atU = Alloc(Marshal.SizeOf(typeof(CvGraphEdge))), atV = Alloc(Marshal.SizeOf(typeof(CvGraphEdge)));
+			Marshal.StructureToPtr(new CvGraphEdge { weight = 1 }, atU, false);
+			Marshal.StructureToPtr(new CvGraphEdge { weight = 2 }, atV, false);
+			CvGraphVtx u = new CvGraphVtx { ptr = Alloc(16) }, v = new CvGraphVtx { ptr = Alloc(16) };
+			CvGraphEdge edge = new CvGraphEdge { next = atU, next1 = atV, vtx = u.ptr, vtx1 = v.ptr };
+			Assert.Equal(1, cxtypes.CV_NEXT_GRAPH_EDGE(ref edge, ref u).weight);
+			Assert.Equal(2, cxtypes.CV_NEXT_GRAPH_EDGE(ref edge, ref v).weight);
 		}
 	}
 }

@@ -723,7 +723,7 @@ namespace CxCore
 
 	public static ulong CvRNG(int seed)
 	{
-		return (ulong)seed;
+		return seed != 0 ? (ulong)seed : 0xffffffffffffffff;
 	}
 	
 	public static ulong CvRNG()
@@ -871,8 +871,8 @@ namespace CxCore
 
 	/**************** Graph elements ****************/
 	public static CvGraphEdge CV_NEXT_GRAPH_EDGE(ref CvGraphEdge edge, ref CvGraphVtx vertex){
-		int i = ((IntPtr)edge.vtx).ToInt32() + Marshal.SizeOf(typeof(CvGraphVtx)) == ((IntPtr)vertex.ptr).ToInt32() ? Marshal.SizeOf(typeof(CvGraphVtx)) : 0;
-		return (CvGraphEdge)Marshal.PtrToStructure(new IntPtr(((IntPtr)edge.next).ToInt32() + i), typeof(CvGraphEdge));
+		IntPtr next = edge.vtx1 == vertex.ptr ? edge.next1 : edge.next;
+		return (CvGraphEdge)Marshal.PtrToStructure(next, typeof(CvGraphEdge));
 	}
 	#endregion
 }
