@@ -23,7 +23,7 @@ namespace Util
 
         public static string BACK_FRIENDS_URL = "gourl.php?backurl=/members.php?app=friends|act=search|search=1|&id=";
 
-        public static string BACK_INFO_URL = "gourl.php?backurl=/members.phsp?app=members|act=memberinfo|id=";
+        public static string BACK_INFO_URL = "gourl.php?backurl=/members.php?app=members|act=memberinfo|id=";
 
         public static string BACK_MESSAGE_URL = "gourl.php?backurl=/members.php?app=messages|type=1";
 

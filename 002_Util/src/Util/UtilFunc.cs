@@ -35,7 +35,7 @@ namespace Util
 		//顔指定した写真から、Bitmapを作れる
 		public static Bitmap CreateBitmapFromFile(string fileName){
 			FileStream streamBig=new FileStream(fileName,FileMode.Open,FileAccess.Read);
-			Bitmap bmpBig=new Bitmap(streamBig);
+			Bitmap bmpBig=new Bitmap(Image.FromStream(streamBig));
 			streamBig.Close();
 			return bmpBig;
 		}
