@@ -370,6 +370,10 @@ namespace Tests
 				Assert.Equal(10, BitConverter.ToInt32(image.GetPropertyItem(0x5100).Value, 0));
 				image.Dispose();
 			}
+			// a frame that cannot be drawn (no logo) is an error, not an empty GIF
+			AnimeManager.ExportParameter noLogo = parameter;
+			noLogo.logo = null;
+			Assert.NotEqual("", manager.ExportAnime(noLogo));
 
 			parameter.mode = AnimeManager.ExportMode.Mp4;
 			string mp4 = dir + "out/walk.mp4";
@@ -382,6 +386,19 @@ namespace Tests
 				Assert.Contains("mp4v", boxes);
 				Assert.Equal(music == 1, boxes.Contains("mp4a"));
 			}
+
+			// an encoder that writes much progress to its error output
+			File.Copy(dir + "ffmpeg", dir + "encoder");
+			File.WriteAllText(dir + "ffmpeg", "#!/bin/sh\nyes 'frame=    1 fps=0.0 q=2.0 size=       0kB' | head -n 5000 >&2\nexec \"${0%ffmpeg}encoder\" \"$@\"\n");
+			Assert.Equal("", manager.ExportAnime(parameter));
+			// no frames, with a recorded voice: the encoder fails at once
+			File.WriteAllBytes(dir + "rec", new byte[3]);
+			manager.GetAnime().sound = new SoundInfo { exist = "1", path = dir + "rec", recoderTime = 12 };
+			Directory.CreateDirectory(dir + "empty");
+			Exception error = null;
+			Thread export = new Thread(() => error = Record.Exception(() => manager.ExportToMp4(dir + "empty/", dir + "out/empty.mp4", new List<Bitmap>(), 10))) { IsBackground = true };
+			export.Start();
+			Assert.True(export.Join(10000) && error is FileNotFoundException);
 
 			File.Delete(dir + "ffmpeg");
 			Assert.NotEqual("", manager.ExportAnime(parameter));

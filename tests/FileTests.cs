@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -53,13 +54,27 @@ namespace Tests
 			return WriteFile(path, header, ms.ToArray(), gif);
 		}
 
+		/// <summary>Runs read while the file is read-only (immutable, which refuses writing to root too).</summary>
+		static void ReadOnly(string path, Action read)
+		{
+			Process.Start("chattr", "+i " + path).WaitForExit();
+			try
+			{
+				read();
+			}
+			finally
+			{
+				Process.Start("chattr", "-i " + path).WaitForExit();
+			}
+		}
+
 		[Fact]
 		public void MotionFileReadsTheTemplateAndItsFaceRectangles()
 		{
 			string dir = Helpers.NewAppFolder();
 			byte[] gif = ImageBytes(4, 3, ImageFormat.Gif);
 			MotionInfo info = new MotionInfo { path = WriteMotion(dir + "m", MotionFile.header, gif) };
-			Assert.True(new MotionFile().ReadFile(info));
+			ReadOnly(info.path, () => Assert.True(new MotionFile().ReadFile(info)));
 			Assert.Equal(new[] { "m1", "walk", "c1" }, new[] { info.id, info.name, info.characterId });
 			Assert.Equal(1, info.previewFrameIndex);
 			Assert.Equal(2, info.frames.Count);
@@ -80,7 +95,7 @@ namespace Tests
 		{
 			string path = WriteFile(Helpers.NewAppFolder() + "a", AdornFile.header, new byte[] { 7, 8, 9 }, ImageBytes(5, 4, ImageFormat.Png));
 			AdornInfo info = new AdornInfo { path = path };
-			Assert.True(new AdornFile().ReadFile(info));
+			ReadOnly(path, () => Assert.True(new AdornFile().ReadFile(info)));
 			Assert.Equal(new Size(5, 4), info.image.Size);
 			Assert.Equal(File.ReadAllBytes(path), info.buffer);
 		}
@@ -145,7 +160,7 @@ namespace Tests
 			{
 				Assert.True(new WkFile().MakeFile(info, dir + "anime.wk"));
 				AnimeInfo read = new AnimeInfo { type = 1, path = dir + "anime.wk" };
-				Assert.True(new WkFile().ReadFile(read));
+				ReadOnly(read.path, () => Assert.True(new WkFile().ReadFile(read)));
 				Assert.Equal(Parts(info), Parts(read));
 				Assert.Equal(new object[] { 0, info.motion.path, info.face.id, info.face.path ?? "", info.adorn.id, info.adorn.path ?? "" },
 					new object[] { read.type, read.motion.path, read.face.id, read.face.path, read.adorn.id, read.adorn.path });
@@ -162,7 +177,7 @@ namespace Tests
 				File.Delete(info.motion.path);
 				File.Delete(dir + "a");
 				AnimeInfo read = new AnimeInfo { path = dir + "anime.ava" };
-				Assert.True(new AvaFile().ReadFile(read));
+				ReadOnly(read.path, () => Assert.True(new AvaFile().ReadFile(read)));
 				Assert.Equal(Parts(info), Parts(read));
 				Assert.Equal(new object[] { 1, info.face.image?.Size, "".Equals(info.adorn.id) },
 					new object[] { read.type, read.face.image?.Size, "".Equals(read.adorn.id) });

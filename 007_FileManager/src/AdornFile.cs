@@ -101,7 +101,7 @@ namespace FileManager
 			FileStream fs = null;
 			try
 			{
-				fs = new FileStream(info.path , FileMode.Open);
+				fs = new FileStream(info.path , FileMode.Open , FileAccess.Read);
 
 				return ReadStream(fs , info);
 			}

@@ -148,7 +148,7 @@ namespace FileManager
 			FileStream fs = null;
 			try
 			{
-				fs = new FileStream(info.path , FileMode.Open);
+				fs = new FileStream(info.path , FileMode.Open , FileAccess.Read);
 
 				//fileheader情報
 				byte[] header = new byte[HEADER_LENGTH];
@@ -301,7 +301,7 @@ namespace FileManager
 					FileInfo fi = new FileInfo(info.sound.path);
 					string sndName = fi.FullName + ".mp3";
 					fi.CopyTo(sndName , true);
-					fs = new FileStream(sndName , FileMode.Open);
+					fs = new FileStream(sndName , FileMode.Open , FileAccess.Read);
 					soundLength = (int)fs.Length;
 					byte[] sndData = new byte[soundLength];
 					fs.Read(sndData , 0 , soundLength);

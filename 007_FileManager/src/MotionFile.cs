@@ -103,7 +103,7 @@ namespace FileManager
 			FileStream fs = null;
 			try
 			{
-				fs = new FileStream(info.path , FileMode.Open);
+				fs = new FileStream(info.path , FileMode.Open , FileAccess.Read);
 				return ReadStream(fs , info);
 			}
 			catch(IOException)

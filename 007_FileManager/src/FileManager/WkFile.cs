@@ -42,7 +42,7 @@ namespace FileManager
         public bool ReadFile(AnimeInfo info){
 			FileStream reader = null;
             try{
-                reader = new FileStream(info.path, FileMode.Open);
+                reader = new FileStream(info.path, FileMode.Open, FileAccess.Read);
                 byte[] buffer = new byte[HEADER_LENGTH];
                 reader.Read(buffer, 0, HEADER_LENGTH);
                 bool result = SetHeaderData(buffer);
@@ -148,7 +148,7 @@ namespace FileManager
                     string copyFile = fileInfo.FullName + ".mp3";
                     fileInfo.CopyTo(copyFile, true);
 
-                    soundReader = new FileStream(copyFile, FileMode.Open);
+                    soundReader = new FileStream(copyFile, FileMode.Open, FileAccess.Read);
                     this.soundLength = (int)soundReader.Length;
                     byte[] buffer = new byte[this.soundLength];
                     soundReader.Read(buffer,0, this.soundLength);

@@ -167,7 +167,7 @@ namespace Services.Manager
             {
                 if (System.IO.File.Exists(info.face.path))
                 {
-                    FileStream stream = new FileStream(info.face.path, FileMode.Open);
+                    FileStream stream = new FileStream(info.face.path, FileMode.Open, FileAccess.Read);
                     info.face.image = new Bitmap(Bitmap.FromStream(stream));
                     stream.Close();
                 }
@@ -184,7 +184,7 @@ namespace Services.Manager
                 if (System.IO.File.Exists(path))
                 {
                     info.text.path = path;
-                    FileStream stream = new FileStream(path, FileMode.Open);
+                    FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
                     info.text.image = new Bitmap(Bitmap.FromStream(stream));
                     stream.Close();
                 }                           
@@ -244,7 +244,7 @@ namespace Services.Manager
                 mAnimeInfo.face.path = info.path;
                 if (!"".Equals(info.id))
                 {
-                    FileStream stream = new FileStream(info.path, FileMode.Open);
+                    FileStream stream = new FileStream(info.path, FileMode.Open, FileAccess.Read);
                     mAnimeInfo.face.image = new Bitmap(Bitmap.FromStream(stream));
                     stream.Close();
                 }
@@ -268,7 +268,7 @@ namespace Services.Manager
                 {
                     mAnimeInfo.text.id = info.id;
                     mAnimeInfo.text.path = info.path;
-                    FileStream stream = new FileStream(mAnimeInfo.text.path, FileMode.Open);
+                    FileStream stream = new FileStream(mAnimeInfo.text.path, FileMode.Open, FileAccess.Read);
                     mAnimeInfo.text.image = new Bitmap(Bitmap.FromStream(stream));
                     stream.Close();
                 }
@@ -1702,6 +1702,8 @@ namespace Services.Manager
             catch (Exception e)
             {
                 System.Console.WriteLine(e.Message);
+                listBmp.ForEach(bmp => bmp.Dispose());
+                throw;
             }
             finally
             {
@@ -1742,7 +1744,7 @@ namespace Services.Manager
             {
                 File.Copy(mAnimeInfo.sound.path, musicPath);
                
-                while (time < mAnimeInfo.sound.recoderTime * 100)
+                while (frameTime > 0 && time < mAnimeInfo.sound.recoderTime * 100)
                 {
                     time += frameTime;
                 }
@@ -1753,7 +1755,7 @@ namespace Services.Manager
             }
 
 
-            while (time <= 3000)
+            while (time > 0 && time <= 3000)
             {
                 if (time <= 1000)
                 {
@@ -1791,7 +1793,9 @@ namespace Services.Manager
             ffmpeg.StartInfo.RedirectStandardError = true;
             ffmpeg.StartInfo.CreateNoWindow = true;
             ffmpeg.Start();
-            ffmpeg.WaitForExit(10000);
+            ffmpeg.BeginErrorReadLine();
+            ffmpeg.WaitForExit();
+            ffmpeg.Close();
             File.Copy(tempPath + "temp.mp4", savePath, true);
         }
 
