@@ -34,10 +34,6 @@ namespace DataManager
 
         public void Open()
         {
-            if (null == sqLiteConnection)
-            {
-                sqLiteConnection = new SQLiteConnection("data source=" + Config.GetConfig().DBPath);
-            }
             if (ConnectionState.Closed == sqLiteConnection.State)
             {
                 sqLiteConnection.Open();
@@ -52,7 +48,6 @@ namespace DataManager
             if (ConnectionState.Open == sqLiteConnection.State)
             {
                 sqLiteConnection.Close();
-                sqLiteConnection = null;
             }
         }
 
