@@ -171,6 +171,23 @@ namespace Tests
 			CvGraphEdge edge = new CvGraphEdge { next = atU, next1 = atV, vtx = u.ptr, vtx1 = v.ptr };
 			Assert.Equal(1, cxtypes.CV_NEXT_GRAPH_EDGE(ref edge, ref u).weight);
 			Assert.Equal(2, cxtypes.CV_NEXT_GRAPH_EDGE(ref edge, ref v).weight);
+
+			// a matrix element and the points written to and read from a sequence are found at their full address
+			CvMat bytes = Mat(2, 2, cxtypes.CV_8UC1, (row, col) => 10 * row + col);
+			Assert.Equal(11, cxtypes.CV_MAT_ELEM_BYTE(ref bytes, 1, 1));
+			IntPtr seqBlock = Alloc(24), seq = Alloc(Marshal.SizeOf(typeof(CvSeq))), elem = Alloc(8);
+			Marshal.StructureToPtr(new CvSeq { elem_size = 8 }, seq, false);
+			CvSeqWriter writer = new CvSeqWriter { seq = seq, pt = seqBlock, block_max = seqBlock + 24 };
+			foreach (int x in new[] { 1, 3 })
+			{
+				Marshal.StructureToPtr(new CvPoint { x = x, y = x + 1 }, elem, false);
+				cxtypes.CV_WRITE_SEQ_ELEM(elem, ref writer);
+			}
+			CvSeqReader reader = new CvSeqReader { pt = seqBlock, block_min = seqBlock, block_max = seqBlock + 24 };
+			CvPoint point = new CvPoint();
+			cxtypes.CV_READ_SEQ_ELEM(ref point, ref reader);
+			cxtypes.CV_READ_SEQ_ELEM(ref point, ref reader);
+			Assert.Equal(new[] { 3, 4 }, new[] { point.x, point.y });
 		}
 	}
 }

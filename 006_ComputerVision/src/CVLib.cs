@@ -351,36 +351,36 @@ namespace CxCore
 
 /* Add element to sequence: */
 	public static void CV_WRITE_SEQ_ELEM_VAR(IntPtr elem_ptr, ref CvSeqWriter writer){
-		if(((IntPtr)(writer.pt)).ToInt32() >= ((IntPtr)writer.block_max).ToInt32()){
+		if(((IntPtr)(writer.pt)).ToInt64() >= ((IntPtr)writer.block_max).ToInt64()){
 			cxcore.CvCreateSeqBlock(ref writer);
 		}
 		CvSeq seq = (CvSeq)Marshal.PtrToStructure(writer.seq,typeof(CvSeq));
 		int cn = seq.elem_size;
 		OtherLibs.highgui.memcpy(writer.pt, (IntPtr)elem_ptr, cn);
-		writer.pt = (IntPtr)(writer.pt.ToInt32()+cn);
+		writer.pt = (IntPtr)(writer.pt.ToInt64()+cn);
 	}
 
 	// special macro for cases when the element size is a constant, known at the compile time
 	public static void CV_WRITE_SEQ_ELEM(IntPtr elem, ref CvSeqWriter writer){
-		if(((IntPtr)(writer.pt)).ToInt32() >= ((IntPtr)(writer.block_max)).ToInt32()){
+		if(((IntPtr)(writer.pt)).ToInt64() >= ((IntPtr)(writer.block_max)).ToInt64()){
 			cxcore.CvCreateSeqBlock(ref writer);
 		}
 		CvSeq sqe = (CvSeq)Marshal.PtrToStructure(writer.seq,typeof(CvSeq));
 		int cn = sqe.elem_size;
 		OtherLibs.highgui.memcpy(writer.pt, elem, cn);
-		writer.pt = (IntPtr)(writer.pt.ToInt32()+cn);
+		writer.pt = (IntPtr)(writer.pt.ToInt64()+cn);
 	}
 
 	public static void CV_NEXT_SEQ_ELEM(int elem_size, ref CvSeqReader reader){
-		reader.pt = new IntPtr(((IntPtr)(reader.pt)).ToInt32()+elem_size);
-		if(((IntPtr)(reader.pt)).ToInt32() >= ((IntPtr)(reader.block_max)).ToInt32()){
+		reader.pt = new IntPtr(((IntPtr)(reader.pt)).ToInt64()+elem_size);
+		if(((IntPtr)(reader.pt)).ToInt64() >= ((IntPtr)(reader.block_max)).ToInt64()){
 			cxcore.CvChangeSeqBlock(ref reader,1);
 		}
 	}
 
 	public static void CV_PREV_SEQ_ELEM(int elem_size, ref CvSeqReader reader){
-		reader.pt = new IntPtr(((IntPtr)(reader.pt)).ToInt32()-elem_size);
-		if(((IntPtr)(reader.pt)).ToInt32() < ((IntPtr)(reader.block_min)).ToInt32()){
+		reader.pt = new IntPtr(((IntPtr)(reader.pt)).ToInt64()-elem_size);
+		if(((IntPtr)(reader.pt)).ToInt64() < ((IntPtr)(reader.block_min)).ToInt64()){
 			cxcore.CvChangeSeqBlock(ref reader,-1);
 		}
 	}
@@ -840,7 +840,7 @@ namespace CxCore
 	public static IntPtr CV_MAT_ELEM_PTR_FAST(ref CvMat mat, int row, int col, int pix_size)
 	{
 		//Original code:( (mat)->data.ptr + (size_t)(mat)->step*(row) + (pix_size)*(col) )
-		return new IntPtr(((IntPtr)mat.data).ToInt32() + mat.step * row + pix_size * col);
+		return new IntPtr(((IntPtr)mat.data).ToInt64() + mat.step * row + pix_size * col);
 	}
 	
 	public static IntPtr CV_MAT_ELEM_PTR(ref CvMat mat, int row, int col)
