@@ -20,7 +20,7 @@ namespace ComputerVision {
         /// <returns></returns>
         public static CvSubdiv2D CvCreateSubdivDelaunay2D(CxCore.CvRect rect, ref CxCore.CvMemStorage storage)
         {
-            CvSubdiv2D s = CvCreateSubdiv2D(2048/* CV_SEQ_KIND_SUBDIV2D*/, Marshal.SizeOf(typeof(CvSubdiv2D)),
+            CvSubdiv2D s = CvCreateSubdiv2D(CxCore.cxtypes.CV_SEQ_KIND_SUBDIV2D, Marshal.SizeOf(typeof(CvSubdiv2D)),
                 Marshal.SizeOf(typeof(CvSubdiv2DPoint)),
                 Marshal.SizeOf(typeof(CvQuadEdge2D)),
                 ref storage);
@@ -608,7 +608,7 @@ namespace ComputerVision {
 
         public static void CvResize(ref CxCore.IplImage src, ref CxCore.IplImage dst)
         {
-            cvResize(ref src, ref dst, 1/* CV_INTER_LINEAR*/);
+            cvResize(ref src, ref dst, CV_INTER_LINEAR);
         }
 
         public static void CvResize(ref CxCore.CvMat src, ref CxCore.CvMat dst, int interpolation)
@@ -618,7 +618,7 @@ namespace ComputerVision {
 
         public static void CvResize(ref CxCore.CvMat src, ref CxCore.CvMat dst)
         {
-            cvResize(ref src, ref dst, 1/* CV_INTER_LINEAR*/);
+            cvResize(ref src, ref dst, CV_INTER_LINEAR);
         }
 
         public static void CvResize(ref CxCore.CvSeq src, ref CxCore.CvSeq dst, int interpolation)
@@ -628,7 +628,7 @@ namespace ComputerVision {
 
         public static void CvResize(ref CxCore.CvSeq src, ref CxCore.CvSeq dst)
         {
-            cvResize(ref src, ref dst, 1/* CV_INTER_LINEAR*/);
+            cvResize(ref src, ref dst, CV_INTER_LINEAR);
         }
 
         /* Performs generalized transform of SRC into DST.
@@ -646,12 +646,12 @@ namespace ComputerVision {
 
         public static void CvWarpAffine(ref CxCore.IplImage src, ref CxCore.IplImage dst, ref CxCore.CvMat map_matrix)
         {
-            cvWarpAffine(ref src, ref dst, ref map_matrix, 1/* CV_INTER_LINEAR*/ + 8/* CV_WARP_FILL_OUTLIERS*/, new CxCore.CvScalar(0, 0, 0, 0));
+            cvWarpAffine(ref src, ref dst, ref map_matrix, CV_INTER_LINEAR + CV_WARP_FILL_OUTLIERS, new CxCore.CvScalar(0, 0, 0, 0));
         }
 
         public static void CvWarpAffine(ref CxCore.IplImage src, ref CxCore.IplImage dst, ref CxCore.CvMat map_matrix, CxCore.CvScalar fillval)
         {
-            cvWarpAffine(ref src, ref dst, ref map_matrix, 1/* CV_INTER_LINEAR*/ + 8/* CV_WARP_FILL_OUTLIERS*/, fillval);
+            cvWarpAffine(ref src, ref dst, ref map_matrix, CV_INTER_LINEAR + CV_WARP_FILL_OUTLIERS, fillval);
         }
 
         public static void CvWarpAffine(ref CxCore.CvMat src, ref CxCore.CvMat dst, ref CxCore.CvMat map_matrix, int flags, CxCore.CvScalar fillval)
@@ -666,12 +666,12 @@ namespace ComputerVision {
 
         public static void CvWarpAffine(ref CxCore.CvMat src, ref CxCore.CvMat dst, ref CxCore.CvMat map_matrix)
         {
-            cvWarpAffine(ref src, ref dst, ref map_matrix, 1/* CV_INTER_LINEAR*/ + 8/* CV_WARP_FILL_OUTLIERS*/, new CxCore.CvScalar(0, 0, 0, 0));
+            cvWarpAffine(ref src, ref dst, ref map_matrix, CV_INTER_LINEAR + CV_WARP_FILL_OUTLIERS, new CxCore.CvScalar(0, 0, 0, 0));
         }
 
         public static void CvWarpAffine(ref CxCore.CvMat src, ref CxCore.CvMat dst, ref CxCore.CvMat map_matrix, CxCore.CvScalar fillval)
         {
-            cvWarpAffine(ref src, ref dst, ref map_matrix, 1/* CV_INTER_LINEAR*/ + 8/* CV_WARP_FILL_OUTLIERS*/, fillval);
+            cvWarpAffine(ref src, ref dst, ref map_matrix, CV_INTER_LINEAR + CV_WARP_FILL_OUTLIERS, fillval);
         }
 
         public static void CvWarpAffine(ref CxCore.CvSeq src, ref CxCore.CvSeq dst, ref CxCore.CvMat map_matrix, int flags, CxCore.CvScalar fillval)
@@ -686,12 +686,12 @@ namespace ComputerVision {
 
         public static void CvWarpAffine(ref CxCore.CvSeq src, ref CxCore.CvSeq dst, ref CxCore.CvMat map_matrix)
         {
-            cvWarpAffine(ref src, ref dst, ref map_matrix, 1/* CV_INTER_LINEAR*/ + 8/* CV_WARP_FILL_OUTLIERS*/, new CxCore.CvScalar(0, 0, 0, 0));
+            cvWarpAffine(ref src, ref dst, ref map_matrix, CV_INTER_LINEAR + CV_WARP_FILL_OUTLIERS, new CxCore.CvScalar(0, 0, 0, 0));
         }
 
         public static void CvWarpAffine(ref CxCore.CvSeq src, ref CxCore.CvSeq dst, ref CxCore.CvMat map_matrix, CxCore.CvScalar fillval)
         {
-            cvWarpAffine(ref src, ref dst, ref map_matrix, 1/* CV_INTER_LINEAR*/ + 8/* CV_WARP_FILL_OUTLIERS*/, fillval);
+            cvWarpAffine(ref src, ref dst, ref map_matrix, CV_INTER_LINEAR + CV_WARP_FILL_OUTLIERS, fillval);
         }
     }
 }

@@ -692,7 +692,7 @@ namespace CxCore
 	}
 	
 	/****************************************** CvSlice ***************************************/
-	public CvSlice CV_WHOLE_ARR = new CvSlice(0,1073741823);	//#define  CV_WHOLE_ARR  cvSlice( 0, 0x3fffffff )
+	public CvSlice CV_WHOLE_ARR = new CvSlice(0,CV_WHOLE_SEQ_END_INDEX);	//#define  CV_WHOLE_ARR  cvSlice( 0, 0x3fffffff )
 	public static CvSlice cvSlice(int start, int end)
 	{
 		CvSlice slice = new CvSlice();
