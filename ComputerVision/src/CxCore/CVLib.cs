@@ -105,12 +105,12 @@ namespace CxCore
 	
 	public static IntPtr CV_NODE_IDX(CvSparseMat mat, CvSparseNode node)
 	{
-		return ((IntPtr)node.ptr)+mat.idxoffset;
+		return node.ptr+mat.idxoffset;
 	}
 	
 	public static IntPtr CV_NODE_VAL(CvSparseMat mat, CvSparseNode node)
 	{
-		return ((IntPtr)node.ptr)+mat.valoffset;
+		return node.ptr+mat.valoffset;
 	}
 	
 	/******************************** Histogram *************************************/
@@ -351,18 +351,18 @@ namespace CxCore
 
 /* Add element to sequence: */
 	public static void CV_WRITE_SEQ_ELEM_VAR(IntPtr elem_ptr, ref CvSeqWriter writer){
-		if(((IntPtr)(writer.pt)).ToInt64() >= ((IntPtr)writer.block_max).ToInt64()){
+		if(writer.pt.ToInt64() >= writer.block_max.ToInt64()){
 			cxcore.CvCreateSeqBlock(ref writer);
 		}
 		CvSeq seq = (CvSeq)Marshal.PtrToStructure(writer.seq,typeof(CvSeq));
 		int cn = seq.elem_size;
-		OtherLibs.highgui.memcpy(writer.pt, (IntPtr)elem_ptr, cn);
+		OtherLibs.highgui.memcpy(writer.pt, elem_ptr, cn);
 		writer.pt = (IntPtr)(writer.pt.ToInt64()+cn);
 	}
 
 	// special macro for cases when the element size is a constant, known at the compile time
 	public static void CV_WRITE_SEQ_ELEM(IntPtr elem, ref CvSeqWriter writer){
-		if(((IntPtr)(writer.pt)).ToInt64() >= ((IntPtr)(writer.block_max)).ToInt64()){
+		if(writer.pt.ToInt64() >= writer.block_max.ToInt64()){
 			cxcore.CvCreateSeqBlock(ref writer);
 		}
 		CvSeq sqe = (CvSeq)Marshal.PtrToStructure(writer.seq,typeof(CvSeq));
@@ -372,15 +372,15 @@ namespace CxCore
 	}
 
 	public static void CV_NEXT_SEQ_ELEM(int elem_size, ref CvSeqReader reader){
-		reader.pt = new IntPtr(((IntPtr)(reader.pt)).ToInt64()+elem_size);
-		if(((IntPtr)(reader.pt)).ToInt64() >= ((IntPtr)(reader.block_max)).ToInt64()){
+		reader.pt = new IntPtr(reader.pt.ToInt64()+elem_size);
+		if(reader.pt.ToInt64() >= reader.block_max.ToInt64()){
 			cxcore.CvChangeSeqBlock(ref reader,1);
 		}
 	}
 
 	public static void CV_PREV_SEQ_ELEM(int elem_size, ref CvSeqReader reader){
-		reader.pt = new IntPtr(((IntPtr)(reader.pt)).ToInt64()-elem_size);
-		if(((IntPtr)(reader.pt)).ToInt64() < ((IntPtr)(reader.block_min)).ToInt64()){
+		reader.pt = new IntPtr(reader.pt.ToInt64()-elem_size);
+		if(reader.pt.ToInt64() < reader.block_min.ToInt64()){
 			cxcore.CvChangeSeqBlock(ref reader,-1);
 		}
 	}
@@ -840,7 +840,7 @@ namespace CxCore
 	public static IntPtr CV_MAT_ELEM_PTR_FAST(ref CvMat mat, int row, int col, int pix_size)
 	{
 		//Original code:( (mat)->data.ptr + (size_t)(mat)->step*(row) + (pix_size)*(col) )
-		return new IntPtr(((IntPtr)mat.data).ToInt64() + mat.step * row + pix_size * col);
+		return new IntPtr(mat.data.ToInt64() + mat.step * row + pix_size * col);
 	}
 	
 	public static IntPtr CV_MAT_ELEM_PTR(ref CvMat mat, int row, int col)
