@@ -549,13 +549,11 @@ namespace CxCore
 	
 	/* m at row y and column x */
 	public static double cvmGet(CvMat mat, int row, int col){
-		int type = CV_MAT_TYPE(mat.type);
 		return cxcore.CvGetReal2D(ref mat,row,col);
 	}
 	
 	public static void cvmSet(ref CvMat mat, int row, int col, double value)
 	{
-		int type = CV_MAT_TYPE(mat.type);
 		cxcore.CvSetReal2D(ref mat, row, col, value);
 	}
 	
@@ -845,8 +843,7 @@ namespace CxCore
 	
 	public static IntPtr CV_MAT_ELEM_PTR(ref CvMat mat, int row, int col)
 	{
-		int type = CV_ELEM_SIZE((mat).type);
-		return CV_MAT_ELEM_PTR_FAST(ref mat, row, col, type);
+		return CV_MAT_ELEM_PTR_FAST(ref mat, row, col, CV_ELEM_SIZE(mat.type));
 	}
 	
 	public static byte CV_MAT_ELEM_BYTE(ref CvMat mat, int row, int col)
