@@ -355,9 +355,9 @@ namespace CxCore
 			cxcore.CvCreateSeqBlock(ref writer);
 		}
 		CvSeq seq = (CvSeq)Marshal.PtrToStructure(writer.seq,typeof(CvSeq));
-		int cn = seq.elem_size;
-		OtherLibs.highgui.memcpy(writer.pt, elem_ptr, cn);
-		writer.pt = (IntPtr)(writer.pt.ToInt64()+cn);
+		int elem_size = seq.elem_size;
+		OtherLibs.highgui.memcpy(writer.pt, elem_ptr, elem_size);
+		writer.pt = (IntPtr)(writer.pt.ToInt64()+elem_size);
 	}
 
 	// special macro for cases when the element size is a constant, known at the compile time
@@ -366,9 +366,9 @@ namespace CxCore
 			cxcore.CvCreateSeqBlock(ref writer);
 		}
 		CvSeq sqe = (CvSeq)Marshal.PtrToStructure(writer.seq,typeof(CvSeq));
-		int cn = sqe.elem_size;
-		OtherLibs.highgui.memcpy(writer.pt, elem, cn);
-		writer.pt = (IntPtr)(writer.pt.ToInt64()+cn);
+		int elem_size = sqe.elem_size;
+		OtherLibs.highgui.memcpy(writer.pt, elem, elem_size);
+		writer.pt = (IntPtr)(writer.pt.ToInt64()+elem_size);
 	}
 
 	public static void CV_NEXT_SEQ_ELEM(int elem_size, ref CvSeqReader reader){
