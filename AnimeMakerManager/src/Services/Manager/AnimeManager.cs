@@ -535,8 +535,8 @@ namespace Services.Manager
                 {
                     float a = x;
                     float b = y;
-                    int width = (int)mAnimeInfo.text.image.Width;
-                    int height = (int)mAnimeInfo.text.image.Height;
+                    int width = mAnimeInfo.text.image.Width;
+                    int height = mAnimeInfo.text.image.Height;
 
                     mAnimeInfo.text.translateX = CalcTextTranslate(width, mAnimeInfo.text.translateX, a, MAX_WIDTH);
                     mAnimeInfo.text.translateY = CalcTextTranslate(height, mAnimeInfo.text.translateY, b, MAX_HEIGHT);
@@ -924,8 +924,8 @@ namespace Services.Manager
 
                     MotionInfo.FaceRect rect = (MotionInfo.FaceRect)frame.faces[0];
 
-                    int x = UtilFunc.GetMin((int)rect.leftBottomX, (int)rect.leftTopX, (int)rect.rightBottomX, (int)rect.rightTopX);
-                    int y = UtilFunc.GetMin((int)rect.leftBottomY, (int)rect.leftTopY, (int)rect.rightBottomY, (int)rect.rightTopY);
+                    int x = UtilFunc.GetMin(rect.leftBottomX, rect.leftTopX, rect.rightBottomX, rect.rightTopX);
+                    int y = UtilFunc.GetMin(rect.leftBottomY, rect.leftTopY, rect.rightBottomY, rect.rightTopY);
                     x = (int)(transX + x * mAnimeInfo.motion.scale);
                     y = (int)(transY + y * mAnimeInfo.motion.scale);
 
