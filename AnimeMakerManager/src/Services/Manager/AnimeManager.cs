@@ -533,13 +533,11 @@ namespace Services.Manager
 
                 if (T_TEXT == mTouch && mAnimeInfo.text.image != null)
                 {
-                    float a = x;
-                    float b = y;
                     int width = mAnimeInfo.text.image.Width;
                     int height = mAnimeInfo.text.image.Height;
 
-                    mAnimeInfo.text.translateX = CalcTextTranslate(width, mAnimeInfo.text.translateX, a, MAX_WIDTH);
-                    mAnimeInfo.text.translateY = CalcTextTranslate(height, mAnimeInfo.text.translateY, b, MAX_HEIGHT);
+                    mAnimeInfo.text.translateX = CalcTextTranslate(width, mAnimeInfo.text.translateX, x, MAX_WIDTH);
+                    mAnimeInfo.text.translateY = CalcTextTranslate(height, mAnimeInfo.text.translateY, y, MAX_HEIGHT);
 
                 }
 
@@ -1449,8 +1447,7 @@ namespace Services.Manager
         {
             Random random = new Random();
             int k = random.Next(1000) + 1000;
-            string keyNum = GetMacAdress() + k.ToString().Substring(1) + DateTime.Now.ToString("yyyyMMddHHmmss");
-            return keyNum;
+            return GetMacAdress() + k.ToString().Substring(1) + DateTime.Now.ToString("yyyyMMddHHmmss");
         }
 
         private string GetMacAdress()
@@ -1466,8 +1463,7 @@ namespace Services.Manager
                     return item["MacAddress"].ToString();
                 }
             }
-            string useless = "00:00:00:00:00:00";
-            return useless;
+            return "00:00:00:00:00:00";
         }
 
         private Bitmap MakePreviewImage(Bitmap src)
