@@ -870,8 +870,8 @@ namespace Services.Manager
             int width = MAX_WIDTH;
             int height = MAX_HEIGHT;
 
-            Bitmap temp = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-            Graphics graphics = Graphics.FromImage(temp);
+            Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+            Graphics graphics = Graphics.FromImage(bitmap);
 
 
             ImageAttributes eAttr = MakeEffectAttr(mAnimeInfo.effect.value);
@@ -899,7 +899,7 @@ namespace Services.Manager
 
             graphics.Dispose();
 
-            return temp;
+            return bitmap;
         }
 
         private ImageAttributes MakeEffectAttr(int effect)
@@ -934,15 +934,15 @@ namespace Services.Manager
                     int height = (int)(mAnimeInfo.face.image.Height * faceMatrix.Elements[3] * mAnimeInfo.motion.scale);
 
                     Bitmap bitmap = new Bitmap(mAnimeInfo.face.image, width, height);
-                    Bitmap bitmap2 = UtilFunc.Rotate(bitmap, angle * 180 / Math.PI);
-                    Bitmap bitmap3 = GetFaceBitmap(bitmap2, mAnimeInfo);
+                    Bitmap rotatedBitmap = UtilFunc.Rotate(bitmap, angle * 180 / Math.PI);
+                    Bitmap faceBitmap = GetFaceBitmap(rotatedBitmap, mAnimeInfo);
 
-                    graphics.DrawImage(bitmap3, new Point(x, y));
-                    graphics.DrawImage(bitmap3, new Rectangle(x, y, bitmap3.Width, bitmap3.Height), 0, 0, bitmap3.Width, bitmap3.Height, GraphicsUnit.Pixel, eAttr);
+                    graphics.DrawImage(faceBitmap, new Point(x, y));
+                    graphics.DrawImage(faceBitmap, new Rectangle(x, y, faceBitmap.Width, faceBitmap.Height), 0, 0, faceBitmap.Width, faceBitmap.Height, GraphicsUnit.Pixel, eAttr);
 
                     bitmap.Dispose();
-                    bitmap2.Dispose();
-                    bitmap3.Dispose();
+                    rotatedBitmap.Dispose();
+                    faceBitmap.Dispose();
                 }
             }
         }
@@ -1102,15 +1102,15 @@ namespace Services.Manager
             mtrTranslate.RotateAt((float)info.face.angle, new PointF(src.Width * info.face.scale / 2, src.Height * info.face.scale / 2));
             mtrTranslate.Scale(info.face.scale, info.face.scale);
 
-            Bitmap result2 = new Bitmap(src.Width, src.Height);
-            Graphics graphics2 = Graphics.FromImage(result2);
-            graphics2.Transform = mtrTranslate;
-            graphics2.DrawImage(src, new Rectangle(0, 0, src.Width, src.Height),
+            Bitmap transformed = new Bitmap(src.Width, src.Height);
+            Graphics graphics = Graphics.FromImage(transformed);
+            graphics.Transform = mtrTranslate;
+            graphics.DrawImage(src, new Rectangle(0, 0, src.Width, src.Height),
                                     0, 0, src.Width, src.Height, GraphicsUnit.Pixel, MakeFaceAttr(info.face));
-            graphics2.Dispose();
+            graphics.Dispose();
 
-            Bitmap bitmap = CutFaceRect(info.motion, result2);
-            result2.Dispose();
+            Bitmap bitmap = CutFaceRect(info.motion, transformed);
+            transformed.Dispose();
 
             return bitmap;
         }
@@ -1193,13 +1193,13 @@ namespace Services.Manager
             float textInfoHeight = 0;  //文字情報の高さ
             float textInfoWidth  = 0;  //文字情報の幅
              
-            Bitmap result2 = new Bitmap((int)textImageWidth, (int)textImageHeight);
+            Bitmap textImage = new Bitmap((int)textImageWidth, (int)textImageHeight);
 
             Bitmap bitmap = null;
 
             //空の文字情報を作る
             textInfo = new List<SpliteLineInfo>();
-            Graphics g = Graphics.FromImage(result2);
+            Graphics g = Graphics.FromImage(textImage);
 
             Graphics draw = null;
             //吹き出し本体（edit_text）を描画
@@ -1251,7 +1251,7 @@ namespace Services.Manager
                 font.Dispose();
             }
 
-            mAnimeInfo.text.image = result2;
+            mAnimeInfo.text.image = textImage;
             
             g.ResetTransform();
             g.Dispose();
@@ -1277,20 +1277,20 @@ namespace Services.Manager
 
             List<SpliteLineInfo> lineInfo = new List<SpliteLineInfo>();
 
-            string temp = src;
+            string rest = src;
 
             SizeF lenInch = new SizeF();
             PointF point = new PointF();
 
             int y = 0;
-            while (temp.Length > 0)
+            while (rest.Length > 0)
             {
                 SpliteLineInfo splitInfo = new SpliteLineInfo();
                 int len = 0;
                 
                 int mark = 0;
                 string tText = "";
-                for (mark = 0; mark < temp.Length; mark++)
+                for (mark = 0; mark < rest.Length; mark++)
                 {
                     if (!string.IsNullOrEmpty(tText))
                     {
@@ -1301,7 +1301,7 @@ namespace Services.Manager
                     len               = (int)(lenInch.Width + splitInfo.width);
                     if (len < picWidth)
                     {                       
-                        tText = AddOneWord(tText, temp, mark);
+                        tText = AddOneWord(tText, rest, mark);
                     }
                     else
                     {
@@ -1310,7 +1310,7 @@ namespace Services.Manager
                     }
                 }
 
-                if (mark >= temp.Length)
+                if (mark >= rest.Length)
                 {
                     splitInfo.text = tText;
                 }
@@ -1321,7 +1321,7 @@ namespace Services.Manager
                 try
                 {
                     if(!string.IsNullOrEmpty(tText))
-                        temp = temp.Substring(tText.Length);
+                        rest = rest.Substring(tText.Length);
                 }
                 catch
                 {
@@ -1414,12 +1414,12 @@ namespace Services.Manager
                 
                 string userId = LoginUserManager.getInstance().getUserId();
                 string storePath = Config.GetConfig().GetAnimePath(userId) + saveInfo.id;
-                DirectoryInfo di2 = new DirectoryInfo(storePath);
-                if (di2.Exists)
+                DirectoryInfo storeDir = new DirectoryInfo(storePath);
+                if (storeDir.Exists)
                 {
-                    di2.Delete(true);
+                    storeDir.Delete(true);
                 }
-                di2.Parent.Create();
+                storeDir.Parent.Create();
                 di.Refresh();
                 di.MoveTo(storePath);
 
