@@ -1279,7 +1279,7 @@ namespace Services.Manager
 
             string rest = src;
 
-            SizeF lenInch = new SizeF();
+            SizeF lineSize = new SizeF();
             PointF point = new PointF();
 
             int y = 0;
@@ -1296,9 +1296,9 @@ namespace Services.Manager
                     {
                         splitInfo.width    = len / tText.Length;
                     }
-                    lenInch = graphics.MeasureString(tText, font);
-                    splitInfo.height  = lenInch.Height;
-                    len               = (int)(lenInch.Width + splitInfo.width);
+                    lineSize = graphics.MeasureString(tText, font);
+                    splitInfo.height  = lineSize.Height;
+                    len               = (int)(lineSize.Width + splitInfo.width);
                     if (len < picWidth)
                     {                       
                         tText = AddOneWord(tText, rest, mark);
@@ -1327,9 +1327,9 @@ namespace Services.Manager
                 {
                     return lineInfo = new List<SpliteLineInfo>();
                 }
-                lenInch = graphics.MeasureString(tText, font);
-                splitInfo.height   = lenInch.Height;
-                splitInfo.width    = lenInch.Width ;
+                lineSize = graphics.MeasureString(tText, font);
+                splitInfo.height   = lineSize.Height;
+                splitInfo.width    = lineSize.Width ;
                 point.X            = (picWidth - splitInfo.width) / 2;
                 point.Y            = y * splitInfo.height;
                 splitInfo.point    = point;
