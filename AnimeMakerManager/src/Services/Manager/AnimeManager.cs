@@ -533,13 +533,11 @@ namespace Services.Manager
 
                 if (T_TEXT == mTouch && mAnimeInfo.text.image != null)
                 {
-                    float a = x;
-                    float b = y;
-                    int width = (int)mAnimeInfo.text.image.Width;
-                    int height = (int)mAnimeInfo.text.image.Height;
+                    int width = mAnimeInfo.text.image.Width;
+                    int height = mAnimeInfo.text.image.Height;
 
-                    mAnimeInfo.text.translateX = CalcTextTranslate(width, mAnimeInfo.text.translateX, a, MAX_WIDTH);
-                    mAnimeInfo.text.translateY = CalcTextTranslate(height, mAnimeInfo.text.translateY, b, MAX_HEIGHT);
+                    mAnimeInfo.text.translateX = CalcTextTranslate(width, mAnimeInfo.text.translateX, x, MAX_WIDTH);
+                    mAnimeInfo.text.translateY = CalcTextTranslate(height, mAnimeInfo.text.translateY, y, MAX_HEIGHT);
 
                 }
 
@@ -872,8 +870,8 @@ namespace Services.Manager
             int width = MAX_WIDTH;
             int height = MAX_HEIGHT;
 
-            Bitmap temp = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-            Graphics graphics = Graphics.FromImage(temp);
+            Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+            Graphics graphics = Graphics.FromImage(bitmap);
 
 
             ImageAttributes eAttr = MakeEffectAttr(mAnimeInfo.effect.value);
@@ -901,7 +899,7 @@ namespace Services.Manager
 
             graphics.Dispose();
 
-            return temp;
+            return bitmap;
         }
 
         private ImageAttributes MakeEffectAttr(int effect)
@@ -924,8 +922,8 @@ namespace Services.Manager
 
                     MotionInfo.FaceRect rect = (MotionInfo.FaceRect)frame.faces[0];
 
-                    int x = UtilFunc.GetMin((int)rect.leftBottomX, (int)rect.leftTopX, (int)rect.rightBottomX, (int)rect.rightTopX);
-                    int y = UtilFunc.GetMin((int)rect.leftBottomY, (int)rect.leftTopY, (int)rect.rightBottomY, (int)rect.rightTopY);
+                    int x = UtilFunc.GetMin(rect.leftBottomX, rect.leftTopX, rect.rightBottomX, rect.rightTopX);
+                    int y = UtilFunc.GetMin(rect.leftBottomY, rect.leftTopY, rect.rightBottomY, rect.rightTopY);
                     x = (int)(transX + x * mAnimeInfo.motion.scale);
                     y = (int)(transY + y * mAnimeInfo.motion.scale);
 
@@ -936,15 +934,15 @@ namespace Services.Manager
                     int height = (int)(mAnimeInfo.face.image.Height * faceMatrix.Elements[3] * mAnimeInfo.motion.scale);
 
                     Bitmap bitmap = new Bitmap(mAnimeInfo.face.image, width, height);
-                    Bitmap bitmap2 = UtilFunc.Rotate(bitmap, angle * 180 / Math.PI);
-                    Bitmap bitmap3 = GetFaceBitmap(bitmap2, mAnimeInfo);
+                    Bitmap rotatedBitmap = UtilFunc.Rotate(bitmap, angle * 180 / Math.PI);
+                    Bitmap faceBitmap = GetFaceBitmap(rotatedBitmap, mAnimeInfo);
 
-                    graphics.DrawImage(bitmap3, new Point(x, y));
-                    graphics.DrawImage(bitmap3, new Rectangle(x, y, bitmap3.Width, bitmap3.Height), 0, 0, bitmap3.Width, bitmap3.Height, GraphicsUnit.Pixel, eAttr);
+                    graphics.DrawImage(faceBitmap, new Point(x, y));
+                    graphics.DrawImage(faceBitmap, new Rectangle(x, y, faceBitmap.Width, faceBitmap.Height), 0, 0, faceBitmap.Width, faceBitmap.Height, GraphicsUnit.Pixel, eAttr);
 
                     bitmap.Dispose();
-                    bitmap2.Dispose();
-                    bitmap3.Dispose();
+                    rotatedBitmap.Dispose();
+                    faceBitmap.Dispose();
                 }
             }
         }
@@ -1104,15 +1102,15 @@ namespace Services.Manager
             mtrTranslate.RotateAt((float)info.face.angle, new PointF(src.Width * info.face.scale / 2, src.Height * info.face.scale / 2));
             mtrTranslate.Scale(info.face.scale, info.face.scale);
 
-            Bitmap result2 = new Bitmap(src.Width, src.Height);
-            Graphics graphics2 = Graphics.FromImage(result2);
-            graphics2.Transform = mtrTranslate;
-            graphics2.DrawImage(src, new Rectangle(0, 0, src.Width, src.Height),
+            Bitmap transformed = new Bitmap(src.Width, src.Height);
+            Graphics graphics = Graphics.FromImage(transformed);
+            graphics.Transform = mtrTranslate;
+            graphics.DrawImage(src, new Rectangle(0, 0, src.Width, src.Height),
                                     0, 0, src.Width, src.Height, GraphicsUnit.Pixel, MakeFaceAttr(info.face));
-            graphics2.Dispose();
+            graphics.Dispose();
 
-            Bitmap bitmap = CutFaceRect(info.motion, result2);
-            result2.Dispose();
+            Bitmap bitmap = CutFaceRect(info.motion, transformed);
+            transformed.Dispose();
 
             return bitmap;
         }
@@ -1195,13 +1193,13 @@ namespace Services.Manager
             float textInfoHeight = 0;  //文字情報の高さ
             float textInfoWidth  = 0;  //文字情報の幅
              
-            Bitmap result2 = new Bitmap((int)textImageWidth, (int)textImageHeight);
+            Bitmap textImage = new Bitmap((int)textImageWidth, (int)textImageHeight);
 
             Bitmap bitmap = null;
 
             //空の文字情報を作る
             textInfo = new List<SpliteLineInfo>();
-            Graphics g = Graphics.FromImage(result2);
+            Graphics g = Graphics.FromImage(textImage);
 
             Graphics draw = null;
             //吹き出し本体（edit_text）を描画
@@ -1253,7 +1251,7 @@ namespace Services.Manager
                 font.Dispose();
             }
 
-            mAnimeInfo.text.image = result2;
+            mAnimeInfo.text.image = textImage;
             
             g.ResetTransform();
             g.Dispose();
@@ -1279,31 +1277,31 @@ namespace Services.Manager
 
             List<SpliteLineInfo> lineInfo = new List<SpliteLineInfo>();
 
-            string temp = src;
+            string rest = src;
 
-            SizeF lenInch = new SizeF();
+            SizeF lineSize = new SizeF();
             PointF point = new PointF();
 
             int y = 0;
-            while (temp.Length > 0)
+            while (rest.Length > 0)
             {
                 SpliteLineInfo splitInfo = new SpliteLineInfo();
                 int len = 0;
                 
                 int mark = 0;
                 string tText = "";
-                for (mark = 0; mark < temp.Length; mark++)
+                for (mark = 0; mark < rest.Length; mark++)
                 {
                     if (!string.IsNullOrEmpty(tText))
                     {
                         splitInfo.width    = len / tText.Length;
                     }
-                    lenInch = graphics.MeasureString(tText, font);
-                    splitInfo.height  = lenInch.Height;
-                    len               = (int)(lenInch.Width + splitInfo.width);
+                    lineSize = graphics.MeasureString(tText, font);
+                    splitInfo.height  = lineSize.Height;
+                    len               = (int)(lineSize.Width + splitInfo.width);
                     if (len < picWidth)
                     {                       
-                        tText = AddOneWord(tText, temp, mark);
+                        tText = AddOneWord(tText, rest, mark);
                     }
                     else
                     {
@@ -1312,7 +1310,7 @@ namespace Services.Manager
                     }
                 }
 
-                if (mark >= temp.Length)
+                if (mark >= rest.Length)
                 {
                     splitInfo.text = tText;
                 }
@@ -1323,15 +1321,15 @@ namespace Services.Manager
                 try
                 {
                     if(!string.IsNullOrEmpty(tText))
-                        temp = temp.Substring(tText.Length);
+                        rest = rest.Substring(tText.Length);
                 }
                 catch
                 {
                     return lineInfo = new List<SpliteLineInfo>();
                 }
-                lenInch = graphics.MeasureString(tText, font);
-                splitInfo.height   = lenInch.Height;
-                splitInfo.width    = lenInch.Width ;
+                lineSize = graphics.MeasureString(tText, font);
+                splitInfo.height   = lineSize.Height;
+                splitInfo.width    = lineSize.Width ;
                 point.X            = (picWidth - splitInfo.width) / 2;
                 point.Y            = y * splitInfo.height;
                 splitInfo.point    = point;
@@ -1416,12 +1414,12 @@ namespace Services.Manager
                 
                 string userId = LoginUserManager.getInstance().getUserId();
                 string storePath = Config.GetConfig().GetAnimePath(userId) + saveInfo.id;
-                DirectoryInfo di2 = new DirectoryInfo(storePath);
-                if (di2.Exists)
+                DirectoryInfo storeDir = new DirectoryInfo(storePath);
+                if (storeDir.Exists)
                 {
-                    di2.Delete(true);
+                    storeDir.Delete(true);
                 }
-                di2.Parent.Create();
+                storeDir.Parent.Create();
                 di.Refresh();
                 di.MoveTo(storePath);
 
@@ -1449,8 +1447,7 @@ namespace Services.Manager
         {
             Random random = new Random();
             int k = random.Next(1000) + 1000;
-            string keyNum = GetMacAdress() + k.ToString().Substring(1) + DateTime.Now.ToString("yyyyMMddHHmmss");
-            return keyNum;
+            return GetMacAdress() + k.ToString().Substring(1) + DateTime.Now.ToString("yyyyMMddHHmmss");
         }
 
         private string GetMacAdress()
@@ -1466,8 +1463,7 @@ namespace Services.Manager
                     return item["MacAddress"].ToString();
                 }
             }
-            string useless = "00:00:00:00:00:00";
-            return useless;
+            return "00:00:00:00:00:00";
         }
 
         private Bitmap MakePreviewImage(Bitmap src)
