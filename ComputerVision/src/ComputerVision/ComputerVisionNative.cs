@@ -229,7 +229,7 @@ namespace ComputerVision
 		[DllImport(CV_LIBRARY)] private static extern void cvCanny(ref CxCore.CvSeq image, ref CxCore.CvSeq edges, double threshold1, double threshold2, int aperture_size);
 		#endregion
 
-		#region Cornerty
+		#region cvPreCornerDetect
 		/// <summary>
 		/// Calculates feature map for corner detection
 		/// </summary>
@@ -332,7 +332,7 @@ namespace ComputerVision
 		
 		#region cvSampleLine
 		/// <summary>
-		/// ReadsImageA raster line to buffer
+		/// Reads raster line to buffer
 		/// </summary>
 		/// <param name="image">Image to sample</param>
 		/// <param name="pt1">First ending point if the line segment</param>
@@ -492,7 +492,7 @@ namespace ComputerVision
 
 		#region cvLogPolar
 		/// <summary>
-		/// Remaps an image to log-polar space nofond
+		/// Remaps an image to log-polar space
 		/// </summary>
 		/// <param name="src">Source image</param>
 		/// <param name="dst">Destination image</param>
@@ -786,7 +786,7 @@ namespace ComputerVision
 		///	CV_FLOODFILL_MASK_ONLY - instead of repainting, the function 
 		///	just marks the domain by putting 255 value into the mask.</param>
 		/// <param name="mask">Optional arbitrary-type, single-channel 8-bit input parameter
-		/// when used, must contain non-zero values at task corresponding to the 
+		/// when used, must contain non-zero values at places corresponding to the 
 		/// image pixels that are not to be filled, and zero values at other places.</param>
 		[DllImport(CV_LIBRARY,CharSet = CharSet.Ansi)] private static extern void cvFloodFill(ref CxCore.IplImage image, CxCore.CvPoint seed_point,CxCore.CvScalar new_val, CxCore.CvScalar lo_diff, CxCore.CvScalar up_diff,ref CvConnectedComp comp, int flags, IntPtr mask);
 		[DllImport(CV_LIBRARY,CharSet = CharSet.Ansi)] private static extern void cvFloodFill(ref CxCore.IplImage image, CxCore.CvPoint seed_point,CxCore.CvScalar new_val, CxCore.CvScalar lo_diff, CxCore.CvScalar up_diff, IntPtr comp, int flags, IntPtr mask);
@@ -892,7 +892,7 @@ namespace ComputerVision
 		/// </summary>
 		/// <param name="arr">Image (1-channel or 3-channel with COI set) or polygon (CvSeq of points or a vector of points).</param>
 		/// <param name="moments">Pointer to returned moment stamp.</param>
-		/// <param name="binary">DzNZero for binary images</param>
+		/// <param name="binary">Nonzero for binary images</param>
 		[DllImport(CV_LIBRARY)] private static extern void cvMoments(ref CxCore.IplImage arr, ref CvMoments moments, int binary);
 		[DllImport(CV_LIBRARY)] private static extern void cvMoments(ref CxCore.CvMat arr, ref CvMoments moments, int binary);
 		[DllImport(CV_LIBRARY)] private static extern void cvMoments(ref CxCore.CvSeq arr, ref CvMoments moments, int binary);
