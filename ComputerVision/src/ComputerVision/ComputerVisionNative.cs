@@ -324,7 +324,7 @@ namespace ComputerVision
 		/// whole image if the mask is NULL.</param>
 		/// <param name="block_size">Size of the averaging block, passed to underlying cvCornerMinEigenVal or cvCornerHarris used by the function.</param>
 		/// <param name="use_harris">If nonzero, Harris operator (cvCornerHarris) is used instead of default cvCornerMinEigenVal.</param>
-		/// <param name="k">Free parameter of Harris detector; used only if \ is non-zero.</param>
+		/// <param name="k">Free parameter of Harris detector; used only if use_harris is non-zero.</param>
 		[DllImport(CV_LIBRARY,CharSet = CharSet.Ansi)] private static extern void cvGoodFeaturesToTrack(ref CxCore.IplImage image, ref CxCore.IplImage eig_image, ref CxCore.IplImage temp_image, IntPtr corners, ref int corner_count, double quality_level, double min_distance, IntPtr mask, int block_size, int use_harris, double k);
 		[DllImport(CV_LIBRARY,CharSet = CharSet.Ansi)] private static extern void cvGoodFeaturesToTrack(ref CxCore.CvMat image, ref CxCore.CvMat eig_image, ref CxCore.CvMat temp_image, IntPtr corners, ref int corner_count, double quality_level, double min_distance, IntPtr mask, int block_size, int use_harris, double k);
 		[DllImport(CV_LIBRARY,CharSet = CharSet.Ansi)] private static extern void cvGoodFeaturesToTrack(ref CxCore.CvSeq image, ref CxCore.CvSeq eig_image, ref CxCore.CvSeq temp_image, IntPtr corners, ref int corner_count, double quality_level, double min_distance, IntPtr mask, int block_size, int use_harris, double k);
@@ -376,7 +376,7 @@ namespace ComputerVision
 		#region cvResize
 		/// <summary>
 		/// Resize image
-		/// Downsamples or interpolates the source image to the desired \(even non-integer).
+		/// Downsamples or interpolates the source image to the desired size (even non-integer).
 		/// </summary>
 		/// <param name="src">The source image.</param>
 		/// <param name="dst">The destination image.</param>
@@ -2369,7 +2369,7 @@ namespace ComputerVision
 		/// the image to black and white, rather than a fixed threshold level 
 		/// (computed from the average image brightness).
 		/// 
-		/// CV_CALIB_CB_NORMALIZE Normalize the image gamma with 
+		/// CV_CALIB_CB_NORMALIZE_IMAGE Normalize the image gamma with 
 		/// cvEqualizeHist() before applying fixed or adaptive 
 		/// thresholding.
 		/// 
