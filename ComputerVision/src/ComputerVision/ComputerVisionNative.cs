@@ -229,7 +229,7 @@ namespace ComputerVision
 		[DllImport(CV_LIBRARY)] private static extern void cvCanny(ref CxCore.CvSeq image, ref CxCore.CvSeq edges, double threshold1, double threshold2, int aperture_size);
 		#endregion
 
-		#region Cornerty
+		#region cvPreCornerDetect
 		/// <summary>
 		/// Calculates feature map for corner detection
 		/// </summary>
@@ -324,7 +324,7 @@ namespace ComputerVision
 		/// whole image if the mask is NULL.</param>
 		/// <param name="block_size">Size of the averaging block, passed to underlying cvCornerMinEigenVal or cvCornerHarris used by the function.</param>
 		/// <param name="use_harris">If nonzero, Harris operator (cvCornerHarris) is used instead of default cvCornerMinEigenVal.</param>
-		/// <param name="k">Free parameter of Harris detector; used only if \ is non-zero.</param>
+		/// <param name="k">Free parameter of Harris detector; used only if use_harris is non-zero.</param>
 		[DllImport(CV_LIBRARY,CharSet = CharSet.Ansi)] private static extern void cvGoodFeaturesToTrack(ref CxCore.IplImage image, ref CxCore.IplImage eig_image, ref CxCore.IplImage temp_image, IntPtr corners, ref int corner_count, double quality_level, double min_distance, IntPtr mask, int block_size, int use_harris, double k);
 		[DllImport(CV_LIBRARY,CharSet = CharSet.Ansi)] private static extern void cvGoodFeaturesToTrack(ref CxCore.CvMat image, ref CxCore.CvMat eig_image, ref CxCore.CvMat temp_image, IntPtr corners, ref int corner_count, double quality_level, double min_distance, IntPtr mask, int block_size, int use_harris, double k);
 		[DllImport(CV_LIBRARY,CharSet = CharSet.Ansi)] private static extern void cvGoodFeaturesToTrack(ref CxCore.CvSeq image, ref CxCore.CvSeq eig_image, ref CxCore.CvSeq temp_image, IntPtr corners, ref int corner_count, double quality_level, double min_distance, IntPtr mask, int block_size, int use_harris, double k);
@@ -332,7 +332,7 @@ namespace ComputerVision
 		
 		#region cvSampleLine
 		/// <summary>
-		/// ReadsImageA raster line to buffer
+		/// Reads raster line to buffer
 		/// </summary>
 		/// <param name="image">Image to sample</param>
 		/// <param name="pt1">First ending point if the line segment</param>
@@ -376,7 +376,7 @@ namespace ComputerVision
 		#region cvResize
 		/// <summary>
 		/// Resize image
-		/// Downsamples or interpolates the source image to the desired \(even non-integer).
+		/// Downsamples or interpolates the source image to the desired size (even non-integer).
 		/// </summary>
 		/// <param name="src">The source image.</param>
 		/// <param name="dst">The destination image.</param>
@@ -492,7 +492,7 @@ namespace ComputerVision
 
 		#region cvLogPolar
 		/// <summary>
-		/// Remaps an image to log-polar space nofond
+		/// Remaps an image to log-polar space
 		/// </summary>
 		/// <param name="src">Source image</param>
 		/// <param name="dst">Destination image</param>
@@ -786,7 +786,7 @@ namespace ComputerVision
 		///	CV_FLOODFILL_MASK_ONLY - instead of repainting, the function 
 		///	just marks the domain by putting 255 value into the mask.</param>
 		/// <param name="mask">Optional arbitrary-type, single-channel 8-bit input parameter
-		/// when used, must contain non-zero values at task corresponding to the 
+		/// when used, must contain non-zero values at places corresponding to the 
 		/// image pixels that are not to be filled, and zero values at other places.</param>
 		[DllImport(CV_LIBRARY,CharSet = CharSet.Ansi)] private static extern void cvFloodFill(ref CxCore.IplImage image, CxCore.CvPoint seed_point,CxCore.CvScalar new_val, CxCore.CvScalar lo_diff, CxCore.CvScalar up_diff,ref CvConnectedComp comp, int flags, IntPtr mask);
 		[DllImport(CV_LIBRARY,CharSet = CharSet.Ansi)] private static extern void cvFloodFill(ref CxCore.IplImage image, CxCore.CvPoint seed_point,CxCore.CvScalar new_val, CxCore.CvScalar lo_diff, CxCore.CvScalar up_diff, IntPtr comp, int flags, IntPtr mask);
@@ -892,7 +892,7 @@ namespace ComputerVision
 		/// </summary>
 		/// <param name="arr">Image (1-channel or 3-channel with COI set) or polygon (CvSeq of points or a vector of points).</param>
 		/// <param name="moments">Pointer to returned moment stamp.</param>
-		/// <param name="binary">DzNZero for binary images</param>
+		/// <param name="binary">Nonzero for binary images</param>
 		[DllImport(CV_LIBRARY)] private static extern void cvMoments(ref CxCore.IplImage arr, ref CvMoments moments, int binary);
 		[DllImport(CV_LIBRARY)] private static extern void cvMoments(ref CxCore.CvMat arr, ref CvMoments moments, int binary);
 		[DllImport(CV_LIBRARY)] private static extern void cvMoments(ref CxCore.CvSeq arr, ref CvMoments moments, int binary);
@@ -2369,7 +2369,7 @@ namespace ComputerVision
 		/// the image to black and white, rather than a fixed threshold level 
 		/// (computed from the average image brightness).
 		/// 
-		/// CV_CALIB_CB_NORMALIZE Normalize the image gamma with 
+		/// CV_CALIB_CB_NORMALIZE_IMAGE Normalize the image gamma with 
 		/// cvEqualizeHist() before applying fixed or adaptive 
 		/// thresholding.
 		/// 
