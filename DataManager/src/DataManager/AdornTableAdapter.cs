@@ -165,7 +165,7 @@ namespace DataManager
                 SQLiteCommand mCommand = new System.Data.SQLite.SQLiteCommand(
                     sql, dbCmd.GetConnection());
                 mCommand.Parameters.AddWithValue("@adornId", adornId);
-                AdornDataTable dt = (AdornDataTable)dbCmd.ExecuteQuery<AdornDataTable>(mCommand);
+                AdornDataTable dt = dbCmd.ExecuteQuery<AdornDataTable>(mCommand);
                 if (dt.Count > 0) {
                     isNewDoodle = true;
                 }

@@ -146,7 +146,7 @@ namespace DataManager
                 SQLiteCommand mCommand = new System.Data.SQLite.SQLiteCommand(
                     sql, dbCmd.GetConnection());
 
-                CharacterDataTable CharacterDataTable = (CharacterDataTable)dbCmd.ExecuteQuery<CharacterDataTable>(mCommand);
+                CharacterDataTable CharacterDataTable = dbCmd.ExecuteQuery<CharacterDataTable>(mCommand);
 
 
                 for (int i = 0; i < CharacterDataTable.Count; i++)
@@ -187,7 +187,7 @@ namespace DataManager
                     sql, dbCmd.GetConnection());
                 mCommand.Parameters.AddWithValue("@userId", userId);
 
-                CharacterDataTable CharacterDataTable = (CharacterDataTable)dbCmd.ExecuteQuery<CharacterDataTable>(mCommand);
+                CharacterDataTable CharacterDataTable = dbCmd.ExecuteQuery<CharacterDataTable>(mCommand);
 
 
                 for (int i = 0; i < CharacterDataTable.Count; i++)

@@ -70,7 +70,7 @@ namespace DataManager
                                 null, null,
                                 DatabaseConstants.LOCAL_ANIME_CREATE_TIME + " desc"
                             );                
-                LocalAnimeDataTable clothToUserList = (LocalAnimeDataTable)this.dbCmd.ExecuteQuery<LocalAnimeDataTable>(cmd);
+                LocalAnimeDataTable clothToUserList = this.dbCmd.ExecuteQuery<LocalAnimeDataTable>(cmd);
                 for (int i = 0; i < clothToUserList.Count; i++)
                 {
                     local = new LocalAnimeInfo();
@@ -121,7 +121,7 @@ namespace DataManager
                                 null, null, null
                             );                
 
-                LocalAnimeDataTable localAnimeList= (LocalAnimeDataTable)this.dbCmd.ExecuteQuery<LocalAnimeDataTable>(cmd);
+                LocalAnimeDataTable localAnimeList= this.dbCmd.ExecuteQuery<LocalAnimeDataTable>(cmd);
                 if (localAnimeList.Count > 0)
                 {
                     localAnimeInfo = new LocalAnimeInfo();

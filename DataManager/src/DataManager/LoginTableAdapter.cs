@@ -90,7 +90,7 @@ namespace DataManager
                            DatabaseConstants.LOGIN_USER_LOGIN_TIME + " desc "
                     );
 
-                lists = (LoginDataTable)this.dbCmd.ExecuteQuery<LoginDataTable>(cmd);
+                lists = this.dbCmd.ExecuteQuery<LoginDataTable>(cmd);
                 for (int i = 0; i < lists.Count; i++)
                 {
 

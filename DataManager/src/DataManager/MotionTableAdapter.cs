@@ -84,7 +84,7 @@ namespace DataManager
                                                  null,
                                                  null);
 
-                queryTableContent = (Data.AVA.MotionDataTable)dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(commandContent);
+                queryTableContent = dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(commandContent);
                 if (queryTableContent.Count == 1)
                 {
                     motion = new Bean.MotionInfo();
@@ -144,7 +144,7 @@ namespace DataManager
                                                null,
                                                sortOrder.ToString());
 
-                queryTableContent = (Data.AVA.MotionDataTable)dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(command);
+                queryTableContent = dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(command);
 
                 for (int i = 0; i < queryTableContent.Count; i++)
                 {
@@ -191,18 +191,18 @@ namespace DataManager
                 SQLiteCommand command = new SQLiteCommand(strSql, dbCmd.GetConnection());
                 command.Parameters.AddWithValue("@userId", userId);
                 command.Parameters.AddWithValue("@characterId", characterId);
-                Data.AVA.MotionDataTable queryTable = (Data.AVA.MotionDataTable)dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(command);
+                Data.AVA.MotionDataTable queryTable = dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(command);
                 for (int i = 0; i < queryTable.Count; i++)
                 {
                     tempMotionInfo = new Bean.MotionInfo();
-                    tempMotionInfo.id = ((Data.AVA.MotionDataTable)queryTable)[i].id;
-                    tempMotionInfo.name = ((Data.AVA.MotionDataTable)queryTable)[i].name;
-                    tempMotionInfo.characterId = ((Data.AVA.MotionDataTable)queryTable)[i].characterId;
-                    tempMotionInfo.updateTime = ((Data.AVA.MotionDataTable)queryTable)[i].updateTime;
-                    tempMotionInfo.price = ((Data.AVA.MotionDataTable)queryTable)[i].price;
-                    tempMotionInfo.previewPath = ((Data.AVA.MotionDataTable)queryTable)[i].previewPath;
-                    tempMotionInfo.deadLine = ((Data.AVA.MotionDataTable)queryTable)[i].deadLine;
-                    tempMotionInfo.sortOrder = ((Data.AVA.MotionDataTable)queryTable)[i].sortOrder;
+                    tempMotionInfo.id = queryTable[i].id;
+                    tempMotionInfo.name = queryTable[i].name;
+                    tempMotionInfo.characterId = queryTable[i].characterId;
+                    tempMotionInfo.updateTime = queryTable[i].updateTime;
+                    tempMotionInfo.price = queryTable[i].price;
+                    tempMotionInfo.previewPath = queryTable[i].previewPath;
+                    tempMotionInfo.deadLine = queryTable[i].deadLine;
+                    tempMotionInfo.sortOrder = queryTable[i].sortOrder;
                     motionList.Add(tempMotionInfo);
                 }
             }
@@ -230,7 +230,7 @@ namespace DataManager
             {
                 SQLiteCommand command = new SQLiteCommand(strSql, dbCmd.GetConnection());
                 command.Parameters.AddWithValue("@motionId", motionId);
-                Data.AVA.MotionDataTable queryTable = (Data.AVA.MotionDataTable)dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(command);
+                Data.AVA.MotionDataTable queryTable = dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(command);
                 if (queryTable.Count > 0)
                 {
                     ret = true;
@@ -262,17 +262,17 @@ namespace DataManager
             {
                 SQLiteCommand command = new SQLiteCommand(strSql, dbCmd.GetConnection());
                 command.Parameters.AddWithValue("@characterId", characterId);
-                Data.AVA.MotionDataTable queryTable = (Data.AVA.MotionDataTable)dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(command);
+                Data.AVA.MotionDataTable queryTable = dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(command);
                 for (int i = 0; i < queryTable.Count; i++)
                 {
                     Bean.MotionInfo queryInfo = new Bean.MotionInfo();
-                    queryInfo.id = ((Data.AVA.MotionDataTable)queryTable)[i].id;
-                    queryInfo.name = ((Data.AVA.MotionDataTable)queryTable)[i].name;
-                    queryInfo.previewPath = ((Data.AVA.MotionDataTable)queryTable)[i].previewPath;
-                    queryInfo.sortOrder = ((Data.AVA.MotionDataTable)queryTable)[i].sortOrder;
-                    queryInfo.updateTime = ((Data.AVA.MotionDataTable)queryTable)[i].updateTime;
-                    queryInfo.deadLine = ((Data.AVA.MotionDataTable)queryTable)[i].deadLine;
-                    queryInfo.characterId = ((Data.AVA.MotionDataTable)queryTable)[i].characterId;
+                    queryInfo.id = queryTable[i].id;
+                    queryInfo.name = queryTable[i].name;
+                    queryInfo.previewPath = queryTable[i].previewPath;
+                    queryInfo.sortOrder = queryTable[i].sortOrder;
+                    queryInfo.updateTime = queryTable[i].updateTime;
+                    queryInfo.deadLine = queryTable[i].deadLine;
+                    queryInfo.characterId = queryTable[i].characterId;
                     motionList.Add(queryInfo);
                 }
             }
@@ -307,18 +307,18 @@ namespace DataManager
                 SQLiteCommand command = new SQLiteCommand(strSql, dbCmd.GetConnection());
                 command.Parameters.AddWithValue("@userId", userId);
                 command.Parameters.AddWithValue("@characterId", characterId);
-                Data.AVA.MotionDataTable queryTable = (Data.AVA.MotionDataTable)dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(command);
+                Data.AVA.MotionDataTable queryTable = dbCmd.ExecuteQuery<Data.AVA.MotionDataTable>(command);
                 for (int i = 0; i < queryTable.Count; i++)
                 {
                     tempMotionInfo = new Bean.MotionInfo();
-                    tempMotionInfo.id = ((Data.AVA.MotionDataTable)queryTable)[i].id;
-                    tempMotionInfo.name = ((Data.AVA.MotionDataTable)queryTable)[i].name;
-                    tempMotionInfo.previewPath = ((Data.AVA.MotionDataTable)queryTable)[i].previewPath;
-                    tempMotionInfo.characterId = ((Data.AVA.MotionDataTable)queryTable)[i].characterId;
-                    tempMotionInfo.price = ((Data.AVA.MotionDataTable)queryTable)[i].price;
-                    tempMotionInfo.deadLine = ((Data.AVA.MotionDataTable)queryTable)[i].deadLine;
-                    tempMotionInfo.updateTime = ((Data.AVA.MotionDataTable)queryTable)[i].updateTime;
-                    tempMotionInfo.sortOrder = ((Data.AVA.MotionDataTable)queryTable)[i].sortOrder;
+                    tempMotionInfo.id = queryTable[i].id;
+                    tempMotionInfo.name = queryTable[i].name;
+                    tempMotionInfo.previewPath = queryTable[i].previewPath;
+                    tempMotionInfo.characterId = queryTable[i].characterId;
+                    tempMotionInfo.price = queryTable[i].price;
+                    tempMotionInfo.deadLine = queryTable[i].deadLine;
+                    tempMotionInfo.updateTime = queryTable[i].updateTime;
+                    tempMotionInfo.sortOrder = queryTable[i].sortOrder;
                     motionList.Add(tempMotionInfo);
                 }
             }

@@ -71,7 +71,7 @@ namespace DataManager
             selection.Append(DatabaseConstants.NUMBER_MANAGER_TYPE + " = " + type);
             SQLiteCommand cmd = GetQueryCommand(DatabaseConstants.TABLE_NUMBER_MANAGER, columns, selection.ToString(), null, null, null, null);
             
-            NumberManagerDataTable dt = (NumberManagerDataTable)dbCmd.ExecuteQuery<NumberManagerDataTable>(cmd);
+            NumberManagerDataTable dt = dbCmd.ExecuteQuery<NumberManagerDataTable>(cmd);
             if (dt.Count == 0)
             {
                 NumberManagerRow newRow = dt.NewNumberManagerRow();

@@ -113,7 +113,7 @@ namespace DataManager
                                                  null,
                                                  null);
 
-                queryTableContent = (Data.AVA.UserContentDataTable)dbCmd.ExecuteQuery<Data.AVA.UserContentDataTable>(commandContent);
+                queryTableContent = dbCmd.ExecuteQuery<Data.AVA.UserContentDataTable>(commandContent);
 
                 if (queryTableContent.Count == 1)
                 {

@@ -49,7 +49,7 @@ namespace DataManager
                 SQLiteCommand command = GetQueryCommand(DatabaseConstants.TABLE_USER_FAVORITE, columns,
                                                         selection, selectionArgs, null, null, null);
 
-                dt = (UserFavoriteDataTable)(object)dbCmd.ExecuteQuery<UserFavoriteDataTable>(command);
+                dt = dbCmd.ExecuteQuery<UserFavoriteDataTable>(command);
 
                 if (dt.Count == 1)
                 {
