@@ -156,7 +156,7 @@ namespace DataManager
         /// <returns>true：是新配饰，false:不是新配饰</returns>
         public bool IsNewAdorn(string adornId, long time)
         {
-            bool isNewDoodle = false;
+            bool isNewAdorn = false;
             string sql = " SELECT  A.updateTime , A.id  FROM Adorn A "
                          + " WHERE A.id = @adornId"
                          + " AND A.updateTime >= " + time + "";
@@ -167,15 +167,15 @@ namespace DataManager
                 mCommand.Parameters.AddWithValue("@adornId", adornId);
                 AdornDataTable dt = dbCmd.ExecuteQuery<AdornDataTable>(mCommand);
                 if (dt.Count > 0) {
-                    isNewDoodle = true;
+                    isNewAdorn = true;
                 }
  
             }
             catch (SQLiteException)
             {
-                isNewDoodle = false;
+                isNewAdorn = false;
             }
-            return isNewDoodle;
+            return isNewAdorn;
         }
 
         /// <summary>

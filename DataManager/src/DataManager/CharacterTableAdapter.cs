@@ -146,16 +146,16 @@ namespace DataManager
                 SQLiteCommand mCommand = new System.Data.SQLite.SQLiteCommand(
                     sql, dbCmd.GetConnection());
 
-                CharacterDataTable CharacterDataTable = dbCmd.ExecuteQuery<CharacterDataTable>(mCommand);
+                CharacterDataTable dt = dbCmd.ExecuteQuery<CharacterDataTable>(mCommand);
 
 
-                for (int i = 0; i < CharacterDataTable.Count; i++)
+                for (int i = 0; i < dt.Count; i++)
                 {
                     info = new DataManager.Bean.CharacterInfo();
-                    info.id = CharacterDataTable[i].id;
-                    info.name = CharacterDataTable[i].name;
-                    info.previewPath = CharacterDataTable[i].previewPath;
-                    info.sortOrder = CharacterDataTable[i].sortOrder;
+                    info.id = dt[i].id;
+                    info.name = dt[i].name;
+                    info.previewPath = dt[i].previewPath;
+                    info.sortOrder = dt[i].sortOrder;
                     infoList.Add(info);
                 }
             }
@@ -187,16 +187,16 @@ namespace DataManager
                     sql, dbCmd.GetConnection());
                 mCommand.Parameters.AddWithValue("@userId", userId);
 
-                CharacterDataTable CharacterDataTable = dbCmd.ExecuteQuery<CharacterDataTable>(mCommand);
+                CharacterDataTable dt = dbCmd.ExecuteQuery<CharacterDataTable>(mCommand);
 
 
-                for (int i = 0; i < CharacterDataTable.Count; i++)
+                for (int i = 0; i < dt.Count; i++)
                 {
                     info = new DataManager.Bean.CharacterInfo();
-                    info.id = CharacterDataTable[i].id;
-                    info.name = CharacterDataTable[i].name;
-                    info.previewPath = CharacterDataTable[i].previewPath;
-                    info.sortOrder = CharacterDataTable[i].sortOrder;
+                    info.id = dt[i].id;
+                    info.name = dt[i].name;
+                    info.previewPath = dt[i].previewPath;
+                    info.sortOrder = dt[i].sortOrder;
                     infoList.Add(info);
                 }
             }

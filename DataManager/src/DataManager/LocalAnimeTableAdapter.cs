@@ -14,20 +14,20 @@ namespace DataManager
             dbCmd = db;
         }
 
-        public bool insertLocalAnime(LocalAnimeInfo fileContainer)
+        public bool insertLocalAnime(LocalAnimeInfo animeInfo)
         {
             bool ret = false;
             LocalAnimeDataTable local = new LocalAnimeDataTable();
 
             LocalAnimeRow localRow = local.NewLocalAnimeRow();
-            localRow.userId = fileContainer.userId;
-            localRow.animeKey = fileContainer.animeKey;
-            localRow.animeId = fileContainer.animeId;
-            localRow.name = fileContainer.name;
-            localRow.type = fileContainer.type;
-            localRow.binPath = fileContainer.binPath;
+            localRow.userId = animeInfo.userId;
+            localRow.animeKey = animeInfo.animeKey;
+            localRow.animeId = animeInfo.animeId;
+            localRow.name = animeInfo.name;
+            localRow.type = animeInfo.type;
+            localRow.binPath = animeInfo.binPath;
             localRow.createTime = System.DateTime.Now.Ticks;
-            localRow.previewPath = fileContainer.previewPath;
+            localRow.previewPath = animeInfo.previewPath;
 
             local.AddLocalAnimeRow(localRow);
             if (-1 != dbCmd.ExecuteNonQuery(PrepareInsertCommand(dbCmd, local, 0)))
@@ -70,18 +70,18 @@ namespace DataManager
                                 null, null,
                                 DatabaseConstants.LOCAL_ANIME_CREATE_TIME + " desc"
                             );                
-                LocalAnimeDataTable clothToUserList = this.dbCmd.ExecuteQuery<LocalAnimeDataTable>(cmd);
-                for (int i = 0; i < clothToUserList.Count; i++)
+                LocalAnimeDataTable localAnimeList = this.dbCmd.ExecuteQuery<LocalAnimeDataTable>(cmd);
+                for (int i = 0; i < localAnimeList.Count; i++)
                 {
                     local = new LocalAnimeInfo();
-                    local.userId = clothToUserList[i].userId;                
-                    local.type = clothToUserList[i].type;
-                    local.animeKey = clothToUserList[i].animeKey;
-                    local.animeId = clothToUserList[i].animeId;
-                    local.name = clothToUserList[i].name;
-                    local.binPath = clothToUserList[i].binPath;
-                    local.previewPath = clothToUserList[i].previewPath;
-                    local.createTime = clothToUserList[i].createTime;
+                    local.userId = localAnimeList[i].userId;                
+                    local.type = localAnimeList[i].type;
+                    local.animeKey = localAnimeList[i].animeKey;
+                    local.animeId = localAnimeList[i].animeId;
+                    local.name = localAnimeList[i].name;
+                    local.binPath = localAnimeList[i].binPath;
+                    local.previewPath = localAnimeList[i].previewPath;
+                    local.createTime = localAnimeList[i].createTime;
                     list.Add(local);
                 }
             }
