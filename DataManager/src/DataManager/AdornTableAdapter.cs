@@ -37,7 +37,7 @@ namespace DataManager
                 mContentValues.put(DatabaseConstants.ADORN_SORT_ORDER, adornInfo.sortOrder);
 
                 // 如果更新不成功，insert
-                String whereClause = DatabaseConstants.MOTION_ID + " = ?";
+                String whereClause = DatabaseConstants.ADORN_ID + " = ?";
                 string[] whereArgs = new string[] { adornInfo.id };
                 if (dbCmd.ExecuteNonQuery(GetUpdateCommand(DatabaseConstants.TABLE_ADORN, mContentValues, whereClause, whereArgs)) == 0)
                 {

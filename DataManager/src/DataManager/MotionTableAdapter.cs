@@ -134,7 +134,7 @@ namespace DataManager
                 strSqlContent.Append(DatabaseConstants.MOTION_CHARACTER_ID + " = ?");
                 string[] whereContent = { characterid };
                 StringBuilder sortOrder = new StringBuilder();
-                sortOrder.Append(DatabaseConstants.CHARACTER_SORT_ORDER + " desc ");
+                sortOrder.Append(DatabaseConstants.MOTION_SORT_ORDER + " desc ");
 
                 command = GetQueryCommand(DatabaseConstants.TABLE_MOTION,
                                                selectColumns,
