@@ -29,8 +29,7 @@ namespace DataManager
 				};
 				if (this.dbCmd.ExecuteNonQuery(base.GetUpdateCommand(DatabaseConstants.TABLE_ADORN_GROUP, mContentValues, whereClause, whereArgs)) == 0)
 				{
-					int flag = this.dbCmd.ExecuteNonQuery(base.GetInsertCommand(mContentValues));
-					if (-1 != flag)
+					if (-1 != this.dbCmd.ExecuteNonQuery(base.GetInsertCommand(mContentValues)))
 					{
 						result = true;
 					}
