@@ -37,7 +37,7 @@ namespace DataManager
                 mContentValues.put(DatabaseConstants.ADORN_SORT_ORDER, adornInfo.sortOrder);
 
                 // 如果更新不成功，insert
-                String whereClause = DatabaseConstants.MOTION_ID + " = ?";
+                String whereClause = DatabaseConstants.ADORN_ID + " = ?";
                 string[] whereArgs = new string[] { adornInfo.id };
                 if (dbCmd.ExecuteNonQuery(GetUpdateCommand(DatabaseConstants.TABLE_ADORN, mContentValues, whereClause, whereArgs)) == 0)
                 {
@@ -156,7 +156,7 @@ namespace DataManager
         /// <returns>true：是新配饰，false:不是新配饰</returns>
         public bool IsNewAdorn(string adornId, long time)
         {
-            bool isNewDoodle = false;
+            bool isNewAdorn = false;
             string sql = " SELECT  A.updateTime , A.id  FROM Adorn A "
                          + " WHERE A.id = @adornId"
                          + " AND A.updateTime >= " + time + "";
@@ -165,17 +165,17 @@ namespace DataManager
                 SQLiteCommand mCommand = new System.Data.SQLite.SQLiteCommand(
                     sql, dbCmd.GetConnection());
                 mCommand.Parameters.AddWithValue("@adornId", adornId);
-                AdornDataTable dt = (AdornDataTable)dbCmd.ExecuteQuery<AdornDataTable>(mCommand);
+                AdornDataTable dt = dbCmd.ExecuteQuery<AdornDataTable>(mCommand);
                 if (dt.Count > 0) {
-                    isNewDoodle = true;
+                    isNewAdorn = true;
                 }
  
             }
             catch (SQLiteException)
             {
-                isNewDoodle = false;
+                isNewAdorn = false;
             }
-            return isNewDoodle;
+            return isNewAdorn;
         }
 
         /// <summary>
