@@ -11,11 +11,11 @@ namespace Util
 	{
 		public static bool SaveDataToFile(byte[] data, string strName)
 		{
-			FileStream finsst = null;
+			FileStream fs = null;
 			try
 			{
-				finsst = new FileStream(strName, FileMode.Create);
-				BinaryWriter bytewriter = new BinaryWriter(finsst);
+				fs = new FileStream(strName, FileMode.Create);
+				BinaryWriter bytewriter = new BinaryWriter(fs);
 				bytewriter.Write(data);
 				return true;
 			}
@@ -25,9 +25,9 @@ namespace Util
 			}
 			finally
 			{
-				if (finsst != null)
+				if (fs != null)
 				{
-					finsst.Close();
+					fs.Close();
 				}
 			}
 		}
