@@ -100,10 +100,10 @@ namespace Util
 			while ((zipEntry = zipInputStream.GetNextEntry()) != null)
 			{
 				//展開先のファイル名を取得する
-				string dirPath = Path.GetFileName(zipEntry.Name);
-				if (dirPath != String.Empty)
+				string fileName = Path.GetFileName(zipEntry.Name);
+				if (fileName != String.Empty)
 				{
-					FileStream fileWriter = File.Create(path+Constants.SLASH+dirPath);
+					FileStream fileWriter = File.Create(path+Constants.SLASH+fileName);
 
 					int size = 2048;
 					byte[] buffer = new byte[2048];
