@@ -163,10 +163,10 @@ namespace FileManager
 				fs.Read(header , 0 , configLength);
 				//configFileを解凍
 				GZipStream gzs = new GZipStream(new MemoryStream(header) , CompressionMode.Decompress , true);
-				byte[] configHeader = new byte[CONFIG_FILE_MAX_SIZE];
-				int length = gzs.Read(configHeader , 0 , CONFIG_FILE_MAX_SIZE);
+				byte[] xmlBytes = new byte[CONFIG_FILE_MAX_SIZE];
+				int length = gzs.Read(xmlBytes , 0 , CONFIG_FILE_MAX_SIZE);
 				//configを読み込む
-				XMLParser.LoadAvaInfo(info , configHeader , length);
+				XMLParser.LoadAvaInfo(info , xmlBytes , length);
 				//モーション情報
 				MotionFile motion = new MotionFile();
 				byte[] data = new byte[templateLength];

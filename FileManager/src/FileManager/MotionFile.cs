@@ -82,10 +82,10 @@ namespace FileManager
 			stream.Read(info.config , 0 , configLength);
 			//configFileを解凍
 			GZipStream gzs = new GZipStream(new MemoryStream(info.config) , CompressionMode.Decompress);
-			byte[] configHeader = new byte[CONFIG_FILE_MAX_SIZE];
-			int length = gzs.Read(configHeader , 0 , CONFIG_FILE_MAX_SIZE);
+			byte[] xmlBytes = new byte[CONFIG_FILE_MAX_SIZE];
+			int length = gzs.Read(xmlBytes , 0 , CONFIG_FILE_MAX_SIZE);
 			//xml
-			XMLParser.LoadMotionInfo(info , configHeader , length);
+			XMLParser.LoadMotionInfo(info , xmlBytes , length);
 
 			//テンプレート
 			info.buffer = new byte[templateLength];
