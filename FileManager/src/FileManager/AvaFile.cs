@@ -187,7 +187,7 @@ namespace FileManager
 				#endregion
 
 				#region 背景画像を読み込む
-				if("1".Equals(info.bgImage.exist))
+				if(XMLWriter.EXIST_YES.Equals(info.bgImage.exist))
 				{
 					byte[] bgImageData = new byte[bgLength];
 					fs.Read(bgImageData , 0 , bgLength);
@@ -296,7 +296,7 @@ namespace FileManager
 				#region 音声を入る
 				//音声
 				soundPos = bgPos + bgLength;
-				if("1".Equals(info.sound.exist))
+				if(XMLWriter.EXIST_YES.Equals(info.sound.exist))
 				{
 					FileInfo fi = new FileInfo(info.sound.path);
 					string sndName = fi.FullName + ".mp3";

@@ -94,7 +94,7 @@ namespace FileManager
                 }
 
 
-                if("1".Equals(info.bgImage.exist)){
+                if(XMLWriter.EXIST_YES.Equals(info.bgImage.exist)){
                     byte[] bgBuf = new byte[bgLength];
                     reader.Read(bgBuf, 0, bgLength);
                     info.bgImage.image = new Bitmap(Image.FromStream(new MemoryStream(bgBuf)));
@@ -143,7 +143,7 @@ namespace FileManager
                 this.configLength = (int)bodyStream.Length;
                 this.soundPos = configPos + configLength;
 
-                if("1".Equals(info.sound.exist)) {
+                if(XMLWriter.EXIST_YES.Equals(info.sound.exist)) {
                     FileInfo fileInfo = new FileInfo(info.sound.path);
                     string copyFile = fileInfo.FullName + ".mp3";
                     fileInfo.CopyTo(copyFile, true);

@@ -37,7 +37,7 @@ namespace FileManager
 
 			#region 表情属性
 			node = infoNode.SelectSingleNode(XMLWriter.TAG_FACE);
-			if("1".Equals(node.Attributes[XMLWriter.ATTR_EXIST].InnerText))
+			if(XMLWriter.EXIST_YES.Equals(node.Attributes[XMLWriter.ATTR_EXIST].InnerText))
 			{
 				info.face.id = "1";
 				if(node.Attributes[XMLWriter.ATTR_LUM] != null)
@@ -79,7 +79,7 @@ namespace FileManager
 
 			#region A/B属性
 			node = infoNode.SelectSingleNode(XMLWriter.TAG_ADORN);
-			if("1".Equals(node.Attributes[XMLWriter.ATTR_EXIST].InnerText))
+			if(XMLWriter.EXIST_YES.Equals(node.Attributes[XMLWriter.ATTR_EXIST].InnerText))
 			{
 				info.adorn.id = "1";
 			}
