@@ -163,10 +163,10 @@ namespace FileManager
 				fs.Read(header , 0 , configLength);
 				//configFileを解凍
 				GZipStream gzs = new GZipStream(new MemoryStream(header) , CompressionMode.Decompress , true);
-				byte[] configHeader = new byte[CONFIG_FILE_MAX_SIZE];
-				int length = gzs.Read(configHeader , 0 , CONFIG_FILE_MAX_SIZE);
+				byte[] xmlBytes = new byte[CONFIG_FILE_MAX_SIZE];
+				int length = gzs.Read(xmlBytes , 0 , CONFIG_FILE_MAX_SIZE);
 				//configを読み込む
-				XMLParser.LoadAvaInfo(info , configHeader , length);
+				XMLParser.LoadAvaInfo(info , xmlBytes , length);
 				//モーション情報
 				MotionFile motion = new MotionFile();
 				byte[] data = new byte[templateLength];
@@ -187,7 +187,7 @@ namespace FileManager
 				#endregion
 
 				#region 背景画像を読み込む
-				if("1".Equals(info.bgImage.exist))
+				if(XMLWriter.EXIST_YES.Equals(info.bgImage.exist))
 				{
 					byte[] bgImageData = new byte[bgLength];
 					fs.Read(bgImageData , 0 , bgLength);
@@ -296,7 +296,7 @@ namespace FileManager
 				#region 音声を入る
 				//音声
 				soundPos = bgPos + bgLength;
-				if("1".Equals(info.sound.exist))
+				if(XMLWriter.EXIST_YES.Equals(info.sound.exist))
 				{
 					FileInfo fi = new FileInfo(info.sound.path);
 					string sndName = fi.FullName + ".mp3";

@@ -11,11 +11,11 @@ namespace Util
 	{
 		public static bool SaveDataToFile(byte[] data, string strName)
 		{
-			FileStream finsst = null;
+			FileStream fs = null;
 			try
 			{
-				finsst = new FileStream(strName, FileMode.Create);
-				BinaryWriter bytewriter = new BinaryWriter(finsst);
+				fs = new FileStream(strName, FileMode.Create);
+				BinaryWriter bytewriter = new BinaryWriter(fs);
 				bytewriter.Write(data);
 				return true;
 			}
@@ -25,9 +25,9 @@ namespace Util
 			}
 			finally
 			{
-				if (finsst != null)
+				if (fs != null)
 				{
-					finsst.Close();
+					fs.Close();
 				}
 			}
 		}
@@ -100,10 +100,10 @@ namespace Util
 			while ((zipEntry = zipInputStream.GetNextEntry()) != null)
 			{
 				//展開先のファイル名を取得する
-				string dirPath = Path.GetFileName(zipEntry.Name);
-				if (dirPath != String.Empty)
+				string fileName = Path.GetFileName(zipEntry.Name);
+				if (fileName != String.Empty)
 				{
-					FileStream fileWriter = File.Create(path+Constants.SLASH+dirPath);
+					FileStream fileWriter = File.Create(path+Constants.SLASH+fileName);
 
 					int size = 2048;
 					byte[] buffer = new byte[2048];
