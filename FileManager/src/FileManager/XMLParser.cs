@@ -135,7 +135,7 @@ namespace FileManager
 		/// ワークファイルのxml情報を読み込んで、WorkInfoに入る
 		/// </summary>
 		/// <param name="info">workInfo</param>
-		/// <param name="data">srkdata</param>
+		/// <param name="data">src</param>
 		/// <param name="length">長さ</param>
 		public static void LoadWkInfo(AnimeInfo info , byte[] data , int length)
 		{
@@ -251,7 +251,7 @@ namespace FileManager
 		/// kmファイルのxml情報を読み込んで、FaceInfoConfig.Itemに入る
 		/// </summary>
 		/// <param name="info">face情報</param>
-		/// <param name="data">バソフ</param>
+		/// <param name="data">src</param>
 		/// <param name="length">長さ</param>
 		public static void LoadMotionInfo(MotionInfo info,byte[] data,int length)
 		{
