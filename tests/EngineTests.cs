@@ -209,6 +209,18 @@ namespace Tests
 			manager.Play(false, false);
 			Assert.True(Until(() => manager.GetState() == AnimeManager.STATE_INITIAL));
 			Assert.True(AudioManager.IsStoped("music"));
+
+			// stopped and played again while a frame of a second shows: the old playback draws no more
+			manager.GetAnime().delays = new[] { 1000, 1000 };
+			manager.Play(true, false);
+			Until(() => false, 300);
+			manager.Stop();
+			Image old = picture.Image;
+			manager.Play(true, false);
+			Assert.True(Until(() => picture.Image != old));
+			Image shown = picture.Image;
+			Assert.False(Until(() => picture.Image != shown, 700));
+			manager.Stop();
 			form.Close();
 		}
 
@@ -304,6 +316,9 @@ namespace Tests
 				Assert.True(File.Exists(row.binPath));
 				Assert.Equal(new Size(300, 200), new Bitmap(row.previewPath).Size);
 			}
+			// a preview frame at the end of a shorter track
+			manager.GetAnime().track = new TrackInfo { count = 1, points = new float[1, 2] };
+			Assert.True(manager.Save(new ArrayList { 1 }, "short"));
 		}
 
 		[Fact]
@@ -370,6 +385,13 @@ namespace Tests
 				Assert.Equal(10, BitConverter.ToInt32(image.GetPropertyItem(0x5100).Value, 0));
 				image.Dispose();
 			}
+			// a first frame shown at once or longer than a second
+			foreach(int delay in new[] { 0, 2000 })
+			{
+				manager.GetAnime().delays[0] = delay;
+				Assert.Equal("", manager.ExportAnime(parameter));
+			}
+			manager.GetAnime().delays[0] = 100;
 			// a frame that cannot be drawn (no logo) is an error, not an empty GIF
 			AnimeManager.ExportParameter noLogo = parameter;
 			noLogo.logo = null;

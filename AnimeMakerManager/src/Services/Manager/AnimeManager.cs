@@ -65,6 +65,7 @@ namespace Services.Manager
         //operate_kubun
         private int mTouch = T_NONE;
         private bool mTracking = false;
+        private Thread mPlayThread = null;
 
         private Bitmap mSelectRange = null;
 
@@ -167,9 +168,11 @@ namespace Services.Manager
             {
                 if (System.IO.File.Exists(info.face.path))
                 {
-                    FileStream stream = new FileStream(info.face.path, FileMode.Open, FileAccess.Read);
-                    info.face.image = new Bitmap(Bitmap.FromStream(stream));
-                    stream.Close();
+                    using (FileStream stream = new FileStream(info.face.path, FileMode.Open, FileAccess.Read))
+                    using (Image image = Bitmap.FromStream(stream))
+                    {
+                        info.face.image = new Bitmap(image);
+                    }
                 }
                 else
                 {
@@ -184,9 +187,11 @@ namespace Services.Manager
                 if (System.IO.File.Exists(path))
                 {
                     info.text.path = path;
-                    FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read);
-                    info.text.image = new Bitmap(Bitmap.FromStream(stream));
-                    stream.Close();
+                    using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
+                    using (Image image = Bitmap.FromStream(stream))
+                    {
+                        info.text.image = new Bitmap(image);
+                    }
                 }                           
             }
 
@@ -244,9 +249,11 @@ namespace Services.Manager
                 mAnimeInfo.face.path = info.path;
                 if (!"".Equals(info.id))
                 {
-                    FileStream stream = new FileStream(info.path, FileMode.Open, FileAccess.Read);
-                    mAnimeInfo.face.image = new Bitmap(Bitmap.FromStream(stream));
-                    stream.Close();
+                    using (FileStream stream = new FileStream(info.path, FileMode.Open, FileAccess.Read))
+                    using (Image image = Bitmap.FromStream(stream))
+                    {
+                        mAnimeInfo.face.image = new Bitmap(image);
+                    }
                 }
             }
         }
@@ -268,9 +275,11 @@ namespace Services.Manager
                 {
                     mAnimeInfo.text.id = info.id;
                     mAnimeInfo.text.path = info.path;
-                    FileStream stream = new FileStream(mAnimeInfo.text.path, FileMode.Open, FileAccess.Read);
-                    mAnimeInfo.text.image = new Bitmap(Bitmap.FromStream(stream));
-                    stream.Close();
+                    using (FileStream stream = new FileStream(mAnimeInfo.text.path, FileMode.Open, FileAccess.Read))
+                    using (Image image = Bitmap.FromStream(stream))
+                    {
+                        mAnimeInfo.text.image = new Bitmap(image);
+                    }
                 }
                 else
                 {
@@ -756,8 +765,8 @@ namespace Services.Manager
             if (playAudio)
                 AudioManager.PlayAudio(mAnimeInfo);
 
-            Thread thread = new Thread(new ParameterizedThreadStart(PlayAnime));
-            thread.Start(loop);
+            mPlayThread = new Thread(new ParameterizedThreadStart(PlayAnime));
+            mPlayThread.Start(loop);
         }
 
         private void RestartSound()
@@ -797,7 +806,7 @@ namespace Services.Manager
         {
             int trackIndex = 0;
             int frameIndex = -1;
-            while (mState != STATE_INITIAL)
+            while (mState != STATE_INITIAL && Thread.CurrentThread == mPlayThread)
             {
                 if (STATE_PAUSE == mState)
                 {
@@ -898,6 +907,7 @@ namespace Services.Manager
             MakeRectMark(graphics, transX, transY);
 
             graphics.Dispose();
+            eAttr.Dispose();
 
             return bitmap;
         }
@@ -943,6 +953,7 @@ namespace Services.Manager
                     bitmap.Dispose();
                     rotatedBitmap.Dispose();
                     faceBitmap.Dispose();
+                    faceMatrix.Dispose();
                 }
             }
         }
@@ -960,8 +971,9 @@ namespace Services.Manager
                 {
                     graphics.DrawImage(mSelectRange, new Rectangle(0, 0, mAnimeInfo.text.image.Width, mAnimeInfo.text.image.Height), 0, 0, mSelectRange.Width, mSelectRange.Height, GraphicsUnit.Pixel);
                 }
-                graphics.DrawImage(mAnimeInfo.text.image, new Rectangle(0, 0, mAnimeInfo.text.image.Width, mAnimeInfo.text.image.Height), 0, 0, mAnimeInfo.text.image.Width, mAnimeInfo.text.image.Height, GraphicsUnit.Pixel, new ImageAttributes());
+                graphics.DrawImage(mAnimeInfo.text.image, new Rectangle(0, 0, mAnimeInfo.text.image.Width, mAnimeInfo.text.image.Height), 0, 0, mAnimeInfo.text.image.Width, mAnimeInfo.text.image.Height, GraphicsUnit.Pixel);
                 graphics.ResetTransform();
+                tMatrix.Dispose();
             }
         }
 
@@ -1105,9 +1117,12 @@ namespace Services.Manager
             Bitmap transformed = new Bitmap(src.Width, src.Height);
             Graphics graphics = Graphics.FromImage(transformed);
             graphics.Transform = mtrTranslate;
+            ImageAttributes faceAttr = MakeFaceAttr(info.face);
             graphics.DrawImage(src, new Rectangle(0, 0, src.Width, src.Height),
-                                    0, 0, src.Width, src.Height, GraphicsUnit.Pixel, MakeFaceAttr(info.face));
+                                    0, 0, src.Width, src.Height, GraphicsUnit.Pixel, faceAttr);
             graphics.Dispose();
+            faceAttr.Dispose();
+            mtrTranslate.Dispose();
 
             Bitmap bitmap = CutFaceRect(info.motion, transformed);
             transformed.Dispose();
@@ -1205,7 +1220,7 @@ namespace Services.Manager
             //吹き出し本体（edit_text）を描画
             g.DrawImage(mAnimeInfo.text.image,
                         new Rectangle(0, 0, (int)textImageWidth, (int)textImageHeight),
-                        0, 0, mAnimeInfo.text.image.Width, mAnimeInfo.text.image.Height, GraphicsUnit.Pixel, new ImageAttributes());
+                        0, 0, mAnimeInfo.text.image.Width, mAnimeInfo.text.image.Height, GraphicsUnit.Pixel);
 
             if (!string.IsNullOrEmpty(mAnimeInfo.text.text))
             {
@@ -1219,6 +1234,8 @@ namespace Services.Manager
                 {
                     mAnimeInfo.text.textSize = textSize;
                     textInfoWidth  = 0;                    
+                    if (font != null)
+                        font.Dispose();
                     font  = new Font(mAnimeInfo.text.font, textSize);
 
                     textInfo = SplitLine(mAnimeInfo.text.text, textSingleImageWidth, draw, font);
@@ -1241,16 +1258,19 @@ namespace Services.Manager
                     Brush brush = new SolidBrush(Color.FromArgb(255, col.R, col.G, col.B));
                     //画像に文字を追加
                     draw.DrawString(textInfo[i].text, font, brush, new PointF(textInfo[i].point.X, textInfo[i].point.Y + textInfoHeight));
+                    brush.Dispose();
                 }
                 
                 //作った画像を文字情報・編集画像に上書き
                 g.DrawImage(bitmap,
                             new Rectangle((int)(TextFactory.GetText(int.Parse(info.id)).point.X * mAnimeInfo.text.scale), (int)(TextFactory.GetText(int.Parse(info.id)).point.Y* mAnimeInfo.text.scale), textSingleImageWidth, textSingleImageHeight),
-                            0, 0, textSingleImageWidth, textSingleImageHeight, GraphicsUnit.Pixel, new ImageAttributes());
+                            0, 0, textSingleImageWidth, textSingleImageHeight, GraphicsUnit.Pixel);
                 draw.Dispose();
                 font.Dispose();
+                bitmap.Dispose();
             }
 
+            mAnimeInfo.text.image.Dispose();
             mAnimeInfo.text.image = textImage;
             
             g.ResetTransform();
@@ -1371,72 +1391,79 @@ namespace Services.Manager
                 DBCommon db = new DBCommon();
                 db.Open();
 
-                NumberManagerInfoTableAdapter numManager = new NumberManagerInfoTableAdapter(db);
-                saveInfo.id = numManager.getManagedTopNum(NumberManagerInfoTableAdapter.TYPE_ANIME).ToString();
-                saveInfo.type = (int)types[i];               
-
-                saveInfo.name = name;
-
-                string tempPath = Config.GetConfig().TempPath + saveInfo.id;
-                DirectoryInfo di = new DirectoryInfo(tempPath);
-                if (di.Exists)
+                try
                 {
-                    di.Delete(true);
-                }
-                di.Create();
+                    NumberManagerInfoTableAdapter numManager = new NumberManagerInfoTableAdapter(db);
+                    saveInfo.id = numManager.getManagedTopNum(NumberManagerInfoTableAdapter.TYPE_ANIME).ToString();
+                    saveInfo.type = (int)types[i];               
 
-                string binFile = "";
-                bool result;
-                if (saveInfo.type == 0)
-                {
-                    binFile = Constants.WK_BIN_FILE;
-                    result = SaveAsWk(saveInfo, tempPath);
-                }
-                else
-                {
-                    binFile = Constants.AVA_BIN_FILE;
-                    //from entry
-                    if (1 == mAnimeInfo.type)
+                    saveInfo.name = name;
+
+                    string tempPath = Config.GetConfig().TempPath + saveInfo.id;
+                    DirectoryInfo di = new DirectoryInfo(tempPath);
+                    if (di.Exists)
                     {
-                        result = SaveAsAvaSound(saveInfo, tempPath);
+                        di.Delete(true);
+                    }
+                    di.Create();
+
+                    string binFile = "";
+                    bool result;
+                    if (saveInfo.type == 0)
+                    {
+                        binFile = Constants.WK_BIN_FILE;
+                        result = SaveAsWk(saveInfo, tempPath);
                     }
                     else
                     {
-                        result = SaveAsAva(saveInfo, tempPath);
+                        binFile = Constants.AVA_BIN_FILE;
+                        //from entry
+                        if (1 == mAnimeInfo.type)
+                        {
+                            result = SaveAsAvaSound(saveInfo, tempPath);
+                        }
+                        else
+                        {
+                            result = SaveAsAva(saveInfo, tempPath);
+                        }
+                    }
+
+                    if (!result)
+                    {
+                        db.Close();
+                        return false;
+                    }
+                
+                    string userId = LoginUserManager.getInstance().getUserId();
+                    string storePath = Config.GetConfig().GetAnimePath(userId) + saveInfo.id;
+                    DirectoryInfo storeDir = new DirectoryInfo(storePath);
+                    if (storeDir.Exists)
+                    {
+                        storeDir.Delete(true);
+                    }
+                    storeDir.Parent.Create();
+                    di.Refresh();
+                    di.MoveTo(storePath);
+
+                    LocalAnimeInfo animeInfo = new LocalAnimeInfo();
+                    animeInfo.userId = userId;
+                    animeInfo.animeKey = saveInfo.animeKey;
+                    animeInfo.animeId = saveInfo.id;
+                    animeInfo.name = saveInfo.name;
+                    animeInfo.type = saveInfo.type;
+                    animeInfo.binPath = storePath + Constants.SLASH + binFile;
+                    animeInfo.previewPath = storePath + Constants.SLASH + Constants.PREVIEW_IMAGE;
+                    LocalAnimeTableAdapter adapter = new LocalAnimeTableAdapter(db);
+                    bool success = adapter.insertLocalAnime(animeInfo);
+                    db.Close();
+                    if (!success)
+                    {
+                        return false;
                     }
                 }
-
-                if (!result)
+                finally
                 {
                     db.Close();
-                    return false;
-                }
-                
-                string userId = LoginUserManager.getInstance().getUserId();
-                string storePath = Config.GetConfig().GetAnimePath(userId) + saveInfo.id;
-                DirectoryInfo storeDir = new DirectoryInfo(storePath);
-                if (storeDir.Exists)
-                {
-                    storeDir.Delete(true);
-                }
-                storeDir.Parent.Create();
-                di.Refresh();
-                di.MoveTo(storePath);
-
-                LocalAnimeInfo animeInfo = new LocalAnimeInfo();
-                animeInfo.userId = userId;
-                animeInfo.animeKey = saveInfo.animeKey;
-                animeInfo.animeId = saveInfo.id;
-                animeInfo.name = saveInfo.name;
-                animeInfo.type = saveInfo.type;
-                animeInfo.binPath = storePath + Constants.SLASH + binFile;
-                animeInfo.previewPath = storePath + Constants.SLASH + Constants.PREVIEW_IMAGE;
-                LocalAnimeTableAdapter adapter = new LocalAnimeTableAdapter(db);
-                bool success = adapter.insertLocalAnime(animeInfo);
-                db.Close();
-                if (!success)
-                {
-                    return false;
                 }
             }
 
@@ -1530,7 +1557,7 @@ namespace Services.Manager
             }
             else
             {
-                if (index > mAnimeInfo.track.count)
+                if (index >= mAnimeInfo.track.count)
                 {
                     index = 0;
                 }
@@ -1546,13 +1573,13 @@ namespace Services.Manager
 
             AvaFile file = new AvaFile();
             bool result = file.MakeFile(saveInfo, binFile, preview);
+            bitmap.Dispose();
+            preview.Dispose();
             if (!result)
             {
                 return false;
             }
 
-            bitmap.Dispose();
-            preview.Dispose();
             return true;
         }
 
@@ -1568,11 +1595,11 @@ namespace Services.Manager
 
             AvaFile file = new AvaFile();
             bool result = file.MakeFile(saveInfo, binFile, preview);
+            preview.Dispose();
             if (!result)
             {
                 return false;
             }
-            preview.Dispose();
             return true;
         }
         
@@ -1622,9 +1649,9 @@ namespace Services.Manager
                 Directory.CreateDirectory(parameter.FilePath);
                 listBmp = FrameAddLogo(parameter.logo, parameter.mark);
                 int frameRate = TRACK_WAIT;
-                if (mAnimeInfo.delays.Length > 0)
+                if (mAnimeInfo.delays.Length > 0 && mAnimeInfo.delays[0] > 0)
                 {
-                    frameRate = 1000 / mAnimeInfo.delays[0];
+                    frameRate = Math.Max(1, 1000 / mAnimeInfo.delays[0]);
                 }
                 if ((parameter.mode & ExportMode.Gif) == ExportMode.Gif)
                 {
@@ -1682,14 +1709,17 @@ namespace Services.Manager
                     graphics = Graphics.FromImage(bmp);
                     graphics.Clear(Color.Black);
                     graphics.FillRectangle(solidBrush, new Rectangle(0, topHeight, AnimeManager.MAX_WIDTH, AnimeManager.MAX_HEIGHT));
-                    graphics.DrawImage(GetFrameBitmap(frameIndex, trackindex),
+                    Bitmap frame = GetFrameBitmap(frameIndex, trackindex);
+                    graphics.DrawImage(frame,
                                        0,
                                        topHeight,
                                        AnimeManager.MAX_WIDTH,
                                        AnimeManager.MAX_HEIGHT);
+                    frame.Dispose();
                     graphics.DrawImage(logo, width - logo.Width, height - topHeight - logo.Height, logo.Width, logo.Height);
                     graphics.DrawImage(mark, (width - mark.Width) / 2, height - topHeight + (topHeight - mark.Height) / 2, mark.Width, mark.Height);
                     graphics.Save();
+                    graphics.Dispose();
                     listBmp.Add(bmp);
                     trackindex++;
                     frameIndex++;

@@ -64,6 +64,10 @@ namespace Services.Manager
             {
                 process.Kill();
             }
+            if (null != process)
+            {
+                process.Dispose();
+            }
         }
     }
 }
