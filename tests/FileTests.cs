@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text;
 using Factory;
 using FileManager;
@@ -88,6 +89,15 @@ namespace Tests
 
 			Assert.False(new MotionFile().ReadFile(new MotionInfo { path = WriteMotion(dir + "a", AdornFile.header, gif) }));
 			Assert.False(new MotionFile().ReadFile(new MotionInfo { path = dir + "none" }));
+
+			// a config of more than 50000 bytes is read whole
+			MotionInfo large = new MotionInfo { path = WriteMotion(dir + "large", MotionFile.header, gif, MOTION_XML.Replace("<frame/>", string.Concat(Enumerable.Repeat("<frame/>", 10000)))) };
+			Assert.True(new MotionFile().ReadFile(large));
+			Assert.Equal(10001, large.frames.Count);
+			// a file cut short in its template
+			byte[] whole = File.ReadAllBytes(info.path);
+			File.WriteAllBytes(dir + "cut", whole.Take(whole.Length - 1).ToArray());
+			Assert.False(new MotionFile().ReadFile(new MotionInfo { path = dir + "cut" }));
 		}
 
 		[Fact]
@@ -98,6 +108,9 @@ namespace Tests
 			ReadOnly(path, () => Assert.True(new AdornFile().ReadFile(info)));
 			Assert.Equal(new Size(5, 4), info.image.Size);
 			Assert.Equal(File.ReadAllBytes(path), info.buffer);
+			// a file cut short
+			File.WriteAllBytes(path + "cut", info.buffer.Take(30).ToArray());
+			Assert.False(new AdornFile().ReadFile(new AdornInfo { path = path + "cut" }));
 		}
 
 		/// <summary>An anime with every part set, its motion and adorn read from their files.</summary>
@@ -182,6 +195,11 @@ namespace Tests
 				Assert.Equal(new object[] { 1, info.face.image?.Size, "".Equals(info.adorn.id) },
 					new object[] { read.type, read.face.image?.Size, "".Equals(read.adorn.id) });
 			}
+			// a file cut short, ten bytes into its face
+			Assert.True(new AvaFile().MakeFile(FullAnime(dir), dir + "anime.ava", new Bitmap(3, 2)));
+			byte[] whole = File.ReadAllBytes(dir + "anime.ava");
+			File.WriteAllBytes(dir + "cut", whole.Take(BitConverter.ToInt32(whole, 17) + 10).ToArray());
+			Assert.False(new AvaFile().ReadFile(new AnimeInfo { path = dir + "cut" }));
 		}
 
 		[Fact]

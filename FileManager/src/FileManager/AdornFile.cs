@@ -67,7 +67,7 @@ namespace FileManager
 			byte[] header = new byte[HEADER_LENGTH];
 			stream.Read(header , 0 , HEADER_LENGTH);
 			bool success = SetHeaderData(header);
-			if(!success)
+			if(!success || (long)HEADER_LENGTH + configLength + templateLength > stream.Length)
 			{
 				return false;
 			}
@@ -77,7 +77,10 @@ namespace FileManager
 			//テンプレート
 			byte[] template = new byte[templateLength];
 			stream.Read(template , 0 , templateLength);
-			info.image = new Bitmap(Image.FromStream(new MemoryStream(template)));
+			using(Image image = Image.FromStream(new MemoryStream(template)))
+			{
+				info.image = new Bitmap(image);
+			}
 
 			//buffer構成
 			info.buffer = new byte[HEADER_LENGTH + configLength + templateLength];

@@ -13,11 +13,6 @@ namespace FileManager
 	public class AvaFile
 	{
 		/// <summary>
-		/// config file最大バイト数
-		/// </summary>
-		private const int CONFIG_FILE_MAX_SIZE = 50000;
-
-		/// <summary>
 		/// ファイル開始ID
 		/// </summary>
 		public const byte header = 3;
@@ -154,7 +149,7 @@ namespace FileManager
 				byte[] header = new byte[HEADER_LENGTH];
 				fs.Read(header , 0 , HEADER_LENGTH);
 				bool success = SetHeaderData(header);
-				if(!success)
+				if(!success || (long)HEADER_LENGTH + configLength + templateLength + faceLength + bgLength + soundLength + adornLength > fs.Length)
 				{
 					return false;
 				}
@@ -162,11 +157,13 @@ namespace FileManager
 				header = new byte[configLength];
 				fs.Read(header , 0 , configLength);
 				//configFileを解凍
-				GZipStream gzs = new GZipStream(new MemoryStream(header) , CompressionMode.Decompress , true);
-				byte[] xmlBytes = new byte[CONFIG_FILE_MAX_SIZE];
-				int length = gzs.Read(xmlBytes , 0 , CONFIG_FILE_MAX_SIZE);
+				MemoryStream xml = new MemoryStream();
+				using(GZipStream gzs = new GZipStream(new MemoryStream(header) , CompressionMode.Decompress , true))
+				{
+					gzs.CopyTo(xml);
+				}
 				//configを読み込む
-				XMLParser.LoadAvaInfo(info , xmlBytes , length);
+				XMLParser.LoadAvaInfo(info , xml.ToArray() , (int)xml.Length);
 				//モーション情報
 				MotionFile motion = new MotionFile();
 				byte[] data = new byte[templateLength];
@@ -182,7 +179,10 @@ namespace FileManager
 				{
 					byte[] faceData = new byte[faceLength];
 					fs.Read(faceData , 0 , faceLength);
-					info.face.image = new Bitmap(Image.FromStream(new MemoryStream(faceData)));
+					using(Image image = Image.FromStream(new MemoryStream(faceData)))
+					{
+						info.face.image = new Bitmap(image);
+					}
 				}
 				#endregion
 
@@ -191,7 +191,10 @@ namespace FileManager
 				{
 					byte[] bgImageData = new byte[bgLength];
 					fs.Read(bgImageData , 0 , bgLength);
-					info.bgImage.image = new Bitmap(Image.FromStream(new MemoryStream(bgImageData)));
+					using(Image image = Image.FromStream(new MemoryStream(bgImageData)))
+					{
+						info.bgImage.image = new Bitmap(image);
+					}
 				}
 				#endregion
 

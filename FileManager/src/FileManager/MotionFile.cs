@@ -11,11 +11,6 @@ namespace FileManager
 	public class MotionFile
 	{
 		/// <summary>
-		/// MotionInfo最大バイナリバイト数
-		/// </summary>
-		private const int CONFIG_FILE_MAX_SIZE = 50000;
-
-		/// <summary>
 		/// ファイル開始ID
 		/// </summary>
 		public const byte header = 1;
@@ -70,7 +65,10 @@ namespace FileManager
 		{
 			//fileheader情報
 			info.header = new byte[HEADER_LENGTH];
-			stream.Read(info.header , 0 , HEADER_LENGTH);
+			if(stream.Read(info.header , 0 , HEADER_LENGTH) != HEADER_LENGTH)
+			{
+				return false;
+			}
 			bool success = SetHeaderData(info.header);
 			if(!success)
 			{
@@ -79,17 +77,25 @@ namespace FileManager
 
 			//設定情報
 			info.config = new byte[configLength];
-			stream.Read(info.config , 0 , configLength);
+			if(stream.Read(info.config , 0 , configLength) != configLength)
+			{
+				return false;
+			}
 			//configFileを解凍
-			GZipStream gzs = new GZipStream(new MemoryStream(info.config) , CompressionMode.Decompress);
-			byte[] xmlBytes = new byte[CONFIG_FILE_MAX_SIZE];
-			int length = gzs.Read(xmlBytes , 0 , CONFIG_FILE_MAX_SIZE);
+			MemoryStream xml = new MemoryStream();
+			using(GZipStream gzs = new GZipStream(new MemoryStream(info.config) , CompressionMode.Decompress))
+			{
+				gzs.CopyTo(xml);
+			}
 			//xml
-			XMLParser.LoadMotionInfo(info , xmlBytes , length);
+			XMLParser.LoadMotionInfo(info , xml.ToArray() , (int)xml.Length);
 
 			//テンプレート
 			info.buffer = new byte[templateLength];
-			stream.Read(info.buffer , 0 , templateLength);
+			if(stream.Read(info.buffer , 0 , templateLength) != templateLength)
+			{
+				return false;
+			}
 			return true;
 		}
 

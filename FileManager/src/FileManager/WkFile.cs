@@ -14,7 +14,6 @@ namespace FileManager
     {
         public const Byte header          = 4;
         public const int HEADER_LENGTH    = 25;
-        private const int CONFIG_FILE_MAX_SIZE = 50000;
 
         public int configPos;
         public int configLength;
@@ -57,10 +56,11 @@ namespace FileManager
 
                 buffer = new byte[configLength];
                 reader.Read(buffer, 0, configLength);
-                GZipStream gzipStream = new GZipStream(new MemoryStream(buffer), CompressionMode.Decompress);
-                byte[] xmlBytes = new byte[CONFIG_FILE_MAX_SIZE];
-                int xmlLength = gzipStream.Read(xmlBytes,0,CONFIG_FILE_MAX_SIZE);
-                XMLParser.LoadWkInfo(info, xmlBytes, xmlLength);
+                MemoryStream xml = new MemoryStream();
+                using(GZipStream gzipStream = new GZipStream(new MemoryStream(buffer), CompressionMode.Decompress)){
+                    gzipStream.CopyTo(xml);
+                }
+                XMLParser.LoadWkInfo(info, xml.ToArray(), (int)xml.Length);
 
                 
                 // 読み込んだ設定要素に該当するファイルを読み込む
@@ -97,7 +97,9 @@ namespace FileManager
                 if(XMLWriter.EXIST_YES.Equals(info.bgImage.exist)){
                     byte[] bgBuf = new byte[bgLength];
                     reader.Read(bgBuf, 0, bgLength);
-                    info.bgImage.image = new Bitmap(Image.FromStream(new MemoryStream(bgBuf)));
+                    using(Image image = Image.FromStream(new MemoryStream(bgBuf))){
+                        info.bgImage.image = new Bitmap(image);
+                    }
                 }
 
             } catch(IOException) {
