@@ -107,6 +107,7 @@ namespace Tests
 			Assert.True(groups.InsertAdornGroupInfo(new AdornGroupInfo { id = "g2", name = "a", previewPath = "p", sortOrder = 1 }));
 			Assert.True(groups.InsertAdornGroupInfo(new AdornGroupInfo { id = "g3", name = "c", previewPath = "p", sortOrder = 5 }));
 			Assert.Equal(new[] { "g3", "g2", "g1" }, groups.GetAdornGroupList().ConvertAll(x => x.id));
+			Assert.Equal(new[] { 5, 1, 1 }, groups.GetAdornGroupList().ConvertAll(x => x.sortOrder));
 			AdornGroupInfo g = groups.GetAdornGroup("g1");
 			Assert.Equal(new object[] { "b", "p", 1, "v" }, new object[] { g.name, g.previewPath, g.sortOrder, g.version });
 			Assert.Null(groups.GetAdornGroup("none"));
@@ -251,6 +252,9 @@ namespace Tests
 			VersionInfo got = versions.getVersionInfo("u1", 5);
 			Assert.Equal(new object[] { "u1", 5, "v2" }, new object[] { got.userId, got.type, got.version });
 			Assert.Null(versions.getVersionInfo("u1", 6));
+			// an update that fails is not taken for done
+			db.ExecuteNonQuery("DROP TABLE " + DatabaseConstants.TABLE_VERSION);
+			Assert.Throws<System.Data.SQLite.SQLiteException>(() => versions.updateVersionInfo(new VersionInfo { userId = "u1", type = 5, version = "v3" }));
 		}
 
 		[Fact]
@@ -322,6 +326,10 @@ namespace Tests
 			Assert.True(animes.deleteLocalAnime(got));
 			Assert.Null(animes.getLocalAnimeInfo("u1", "k1"));
 			Assert.False(animes.deleteLocalAnime(got));
+			// a query that fails gives no list, not an empty one
+			db.ExecuteNonQuery("DROP TABLE " + DatabaseConstants.TABLE_LOCAL_ANIME);
+			Assert.Null(animes.getLocalAnimeList("u1"));
+			Assert.Null(animes.getLocalAnimeList("u1", 0));
 		}
 
 		[Fact]
@@ -359,6 +367,13 @@ namespace Tests
 			Assert.Equal(1, all.Count);
 			CharacterDataTable named = (CharacterDataTable)db.ExecuteQueryAll<CharacterDataTable>("SELECT id, sortOrder FROM Character");
 			Assert.Equal(2, named[0].sortOrder);
+			// grouped, only the groups that pass the having clause
+			characters.InsertCharacterInfo(Character("c3", 2));
+			characters.InsertCharacterInfo(Character("c4", 4));
+			System.Data.DataTable groups = db.ExecuteQuery<System.Data.DataTable>(characters.GetQueryCommand("Character", new[] { "sortOrder", "count(*)" }, null, null, "sortOrder", "count(*) > 1", null));
+			Assert.Equal(new object[] { 1, 2L, 2L }, new[] { groups.Rows.Count, groups.Rows[0][0], groups.Rows[0][1] });
+			// a transaction that cannot begin (the catalogue is not open) is an error
+			Assert.Throws<System.InvalidOperationException>(() => new DBCommon().BeginTransaction());
 		}
 	}
 }

@@ -69,6 +69,7 @@ namespace DataManager
 					info.id = dt[i].id;
 					info.name = dt[i].name;
 					info.previewPath = dt[i].previewPath;
+					info.sortOrder = dt[i].sortOrder;
 					list.Add(info);
 				}
 			}

@@ -61,7 +61,7 @@ namespace DataManager
                 {
                     sqlLiteTransaction = sqLiteConnection.BeginTransaction();
                 }
-                catch
+                catch when (loopCount < 5)
                 {
                     Thread.Sleep(sleepTime);
                     loopCount++;
@@ -169,6 +169,8 @@ namespace DataManager
             command.CommandText = strSql;
             dataAdapter = new SQLiteDataAdapter(command);
             dataAdapter.Fill(queryTable);
+            dataAdapter.Dispose();
+            command.Dispose();
             return queryTable;
         }
 
@@ -247,6 +249,7 @@ namespace DataManager
 
             SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(command);
             dataAdapter.Fill(queryTable);
+            dataAdapter.Dispose();
             return (T)queryTable;
         }
 
@@ -328,6 +331,8 @@ namespace DataManager
             command.CommandText = strSql;
             SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(command);
             dataAdapter.Fill(queryTable);
+            dataAdapter.Dispose();
+            command.Dispose();
             return queryTable;
         }
 
@@ -341,7 +346,9 @@ namespace DataManager
             SQLiteCommand command = null;
             command = sqLiteConnection.CreateCommand();
             command.CommandText = strSql;
-            return command.ExecuteNonQuery();
+            int count = command.ExecuteNonQuery();
+            command.Dispose();
+            return count;
         }
 
         /// <summary>

@@ -87,7 +87,7 @@ namespace DataManager
             }
             catch (System.Data.SQLite.SQLiteException e)
             {
-                local = null;
+                list = null;
             }
             return list;
         }
@@ -185,7 +185,7 @@ namespace DataManager
         {
             List<LocalAnimeInfo> list = getLocalAnimeList(userId);
 
-            return list.FindAll(anime => anime.type == type);
+            return list == null ? null : list.FindAll(anime => anime.type == type);
         }
     }
 }

@@ -572,6 +572,16 @@ namespace DataManager
                 }
             }
 
+            if (groupBy != null && !groupBy.Equals(string.Empty)) {
+                sb.Append(" GROUP BY ");
+                sb.Append(groupBy);
+            }
+
+            if (having != null && !having.Equals(string.Empty)) {
+                sb.Append(" HAVING ");
+                sb.Append(having);
+            }
+
             if (orderBy != null && !orderBy.Equals(string.Empty)) {
                 sb.Append(" ORDER BY ");
                 sb.Append(orderBy);

@@ -49,7 +49,7 @@ namespace DataManager
             }
             catch (SQLiteException)
             {
-
+                throw;
             }
 
         }
