@@ -56,6 +56,8 @@ namespace Tests
 			Assert.Equal(new Size(20, 10), bmp.Size);
 			Assert.Equal(new Size(10, 20), UtilFunc.Rotate(bmp, 90).Size);
 			Assert.Equal(new Size(21, 21), UtilFunc.Rotate(bmp, 45).Size);
+			// too large to turn: the error, not a null image
+			Assert.Throws<OutOfMemoryException>(() => UtilFunc.Rotate(new Bitmap(1, 100000), 45));
 			Assert.Equal(-3, UtilFunc.GetMin(4, -3, 7, 0));
 			Assert.Equal(7, UtilFunc.GetMax(new[] { 4, -3, 7, 0 }));
 		}
@@ -98,8 +100,9 @@ namespace Tests
 		{
 			Logger.Output("tag", "first");
 			Logger.Output("second");
-			AVAException ex = new AVAException("E42", new InvalidOperationException("cause"));
-			Assert.Equal("E42", ex.ExceptionId);
+			InvalidOperationException cause = new InvalidOperationException("cause");
+			AVAException ex = new AVAException("E42", cause);
+			Assert.Equal(new object[] { "E42", "cause", cause }, new object[] { ex.ExceptionId, ex.Message, ex.InnerException });
 
 			string file = (string)typeof(Logger).GetField("FileName", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 			Assert.Equal(Environment.CurrentDirectory + "/Log/" + DateTime.Now.ToString("yyyyMMdd") + ".log", file);
@@ -110,6 +113,12 @@ namespace Tests
 			Assert.StartsWith(date, lines[i + 1]);
 			Assert.EndsWith(" second", lines[i + 1]);
 			Assert.EndsWith(" cause", lines[i + 2]);
+
+			// still logging past midnight: the day before's file is not written to
+			typeof(Logger).GetField("FileName", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, file.Replace(DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.AddDays(-1).ToString("yyyyMMdd")));
+			Logger.Output("third");
+			lines = File.ReadAllLines(file);
+			Assert.EndsWith(" third", lines[lines.Length - 1]);
 		}
 	}
 }

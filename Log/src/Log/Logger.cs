@@ -14,10 +14,7 @@ namespace Log
             {
                 Path = System.Environment.CurrentDirectory + "/Log/";
             }
-            if(FileName == null)
-            {
-                FileName = Path + System.DateTime.Now.ToString("yyyyMMdd") + ".log";
-            }
+            FileName = Path + System.DateTime.Now.ToString("yyyyMMdd") + ".log";
             // フォルダ存在チェック
             if (!(new DirectoryInfo(Path).Exists))
             {
@@ -44,10 +41,7 @@ namespace Log
             {
                 Path = System.Environment.CurrentDirectory + "/Log/";
             }
-            if(FileName == null)
-            {
-                FileName = Path + System.DateTime.Now.ToString("yyyyMMdd") + ".log";
-            }
+            FileName = Path + System.DateTime.Now.ToString("yyyyMMdd") + ".log";
             // フォルダ存在チェック
             if (!(new DirectoryInfo(Path).Exists))
             {

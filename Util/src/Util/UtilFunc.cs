@@ -34,10 +34,10 @@ namespace Util
 
 		//顔指定した写真から、Bitmapを作れる
 		public static Bitmap CreateBitmapFromFile(string fileName){
-			FileStream streamBig=new FileStream(fileName,FileMode.Open,FileAccess.Read);
-			Bitmap bmpBig=new Bitmap(Image.FromStream(streamBig));
-			streamBig.Close();
-			return bmpBig;
+			using(FileStream streamBig=new FileStream(fileName,FileMode.Open,FileAccess.Read))
+			using(Image imageBig=Image.FromStream(streamBig)){
+				return new Bitmap(imageBig);
+			}
 		}
 
 		public static int GetMin(params int[] num)
@@ -92,38 +92,38 @@ namespace Util
 			}
 
 			//読み取るファイル
-			ZipInputStream zipInputStream = new ZipInputStream(new MemoryStream(data));
-
-			//ZipStreamから次のファイル/ディレクトリを読み取る
-			//次のファイル/ディレクトリがないときはnullが返される
-			ZipEntry zipEntry;
-			while ((zipEntry = zipInputStream.GetNextEntry()) != null)
+			using (ZipInputStream zipInputStream = new ZipInputStream(new MemoryStream(data)))
 			{
-				//展開先のファイル名を取得する
-				string fileName = Path.GetFileName(zipEntry.Name);
-				if (fileName != String.Empty)
+				//ZipStreamから次のファイル/ディレクトリを読み取る
+				//次のファイル/ディレクトリがないときはnullが返される
+				ZipEntry zipEntry;
+				while ((zipEntry = zipInputStream.GetNextEntry()) != null)
 				{
-					FileStream fileWriter = File.Create(path+Constants.SLASH+fileName);
-
-					int size = 2048;
-					byte[] buffer = new byte[2048];
-					while (true)
+					//展開先のファイル名を取得する
+					string fileName = Path.GetFileName(zipEntry.Name);
+					if (fileName != String.Empty)
 					{
-						//読み取る
-						size = zipInputStream.Read(buffer, 0, buffer.Length);
-						if (size > 0)
+						using (FileStream fileWriter = File.Create(path+Constants.SLASH+fileName))
 						{
-							fileWriter.Write(buffer, 0, size);
-						}
-						else
-						{
-							break;
+							int size = 2048;
+							byte[] buffer = new byte[2048];
+							while (true)
+							{
+								//読み取る
+								size = zipInputStream.Read(buffer, 0, buffer.Length);
+								if (size > 0)
+								{
+									fileWriter.Write(buffer, 0, size);
+								}
+								else
+								{
+									break;
+								}
+							}
 						}
 					}
-					fileWriter.Close();
 				}
 			}
-			zipInputStream.Close();
 		}
 
 		/// <summary>
@@ -133,6 +133,8 @@ namespace Util
 		/// <param name="angle">回転角度</param>
 		public static Bitmap Rotate(Bitmap bmp, Double angle)
 		{
+			Bitmap rotated_bmp = null;
+			Graphics g = null;
 			try
 			{
 				Double rotate_rad = angle * Math.PI / 180;
@@ -142,8 +144,8 @@ namespace Util
 					h = bmp.Height;
 				int nw = (int)Math.Max(Math.Abs(w * cos - h * sin), Math.Abs(w * cos + h * sin));
 				int nh = (int)Math.Max(Math.Abs(w * sin - h * cos), Math.Abs(w * sin + h * cos));
-				Bitmap rotated_bmp = new Bitmap(nw, nh);
-				Graphics g = Graphics.FromImage(rotated_bmp);
+				rotated_bmp = new Bitmap(nw, nh);
+				g = Graphics.FromImage(rotated_bmp);
 				Point
 				   p = new Point((nw - w) / 2, (nh - h) / 2);
 				Rectangle rect = new Rectangle(p.X, p.Y, w, h);
@@ -160,7 +162,15 @@ namespace Util
 			}
 			catch
 			{
-				return null;
+				if (g != null)
+				{
+					g.Dispose();
+				}
+				if (rotated_bmp != null)
+				{
+					rotated_bmp.Dispose();
+				}
+				throw;
 			}
 		}
 	}

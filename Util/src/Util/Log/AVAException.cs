@@ -12,7 +12,7 @@ namespace Util
 				return exceptionId;
 			}
 		}
-		public AVAException(string exceptionId,Exception ex)
+		public AVAException(string exceptionId,Exception ex) : base(ex.Message, ex)
 		{
 			this.exceptionId = exceptionId;
 			Log.Logger.Output(ex.Message + "\r\n" + ex.StackTrace);
