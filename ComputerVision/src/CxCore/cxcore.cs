@@ -10,11 +10,11 @@ namespace CxCore
 	{
 		private const string CXCORE_LIBRARY = "cxcore100.dll";
 
-		[DllImport(CXCORE_LIBRARY, EntryPoint = "cvGetSeqElem")] public static extern IntPtr CvGetSeqElem(ref CvSeq seq, int index);
-		[DllImport(CXCORE_LIBRARY, EntryPoint = "cvCreateSeqBlock")] public static extern void CvCreateSeqBlock(ref CvSeqWriter writer);
-		[DllImport(CXCORE_LIBRARY, EntryPoint = "cvChangeSeqBlock")] public static extern void CvChangeSeqBlock(ref CvSeqReader reader, int direction);
-		[DllImport(CXCORE_LIBRARY, EntryPoint = "cvGetReal2D")] public static extern double CvGetReal2D(ref CvMat arr, int idx0, int idx1);
-		[DllImport(CXCORE_LIBRARY, EntryPoint = "cvSetReal2D")] public static extern void CvSetReal2D(ref CvMat arr, int idx0, int idx1, double value);
+		[DllImport(CXCORE_LIBRARY, CallingConvention = CallingConvention.Cdecl, EntryPoint = "cvGetSeqElem")] public static extern IntPtr CvGetSeqElem(ref CvSeq seq, int index);
+		[DllImport(CXCORE_LIBRARY, CallingConvention = CallingConvention.Cdecl, EntryPoint = "cvCreateSeqBlock")] public static extern void CvCreateSeqBlock(ref CvSeqWriter writer);
+		[DllImport(CXCORE_LIBRARY, CallingConvention = CallingConvention.Cdecl, EntryPoint = "cvChangeSeqBlock")] public static extern void CvChangeSeqBlock(ref CvSeqReader reader, int direction);
+		[DllImport(CXCORE_LIBRARY, CallingConvention = CallingConvention.Cdecl, EntryPoint = "cvGetReal2D")] public static extern double CvGetReal2D(ref CvMat arr, int idx0, int idx1);
+		[DllImport(CXCORE_LIBRARY, CallingConvention = CallingConvention.Cdecl, EntryPoint = "cvSetReal2D")] public static extern void CvSetReal2D(ref CvMat arr, int idx0, int idx1, double value);
 
 		/// <summary>
 		/// Rounds to the nearest integer, halves to even (cvRound).
@@ -33,7 +33,7 @@ namespace OtherLibs
 	/// </summary>
 	public class highgui
 	{
-		[DllImport("msvcrt.dll")] public static extern IntPtr memcpy(IntPtr dest, IntPtr src, int count);
+		[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr memcpy(IntPtr dest, IntPtr src, int count);
 	}
 }
 
