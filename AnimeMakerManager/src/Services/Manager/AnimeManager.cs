@@ -168,11 +168,7 @@ namespace Services.Manager
             {
                 if (System.IO.File.Exists(info.face.path))
                 {
-                    using (FileStream stream = new FileStream(info.face.path, FileMode.Open, FileAccess.Read))
-                    using (Image image = Bitmap.FromStream(stream))
-                    {
-                        info.face.image = new Bitmap(image);
-                    }
+                    info.face.image = UtilFunc.CreateBitmapFromFile(info.face.path);
                 }
                 else
                 {
@@ -187,11 +183,7 @@ namespace Services.Manager
                 if (System.IO.File.Exists(path))
                 {
                     info.text.path = path;
-                    using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
-                    using (Image image = Bitmap.FromStream(stream))
-                    {
-                        info.text.image = new Bitmap(image);
-                    }
+                    info.text.image = UtilFunc.CreateBitmapFromFile(path);
                 }                           
             }
 
@@ -249,11 +241,7 @@ namespace Services.Manager
                 mAnimeInfo.face.path = info.path;
                 if (!"".Equals(info.id))
                 {
-                    using (FileStream stream = new FileStream(info.path, FileMode.Open, FileAccess.Read))
-                    using (Image image = Bitmap.FromStream(stream))
-                    {
-                        mAnimeInfo.face.image = new Bitmap(image);
-                    }
+                    mAnimeInfo.face.image = UtilFunc.CreateBitmapFromFile(info.path);
                 }
             }
         }
@@ -275,11 +263,7 @@ namespace Services.Manager
                 {
                     mAnimeInfo.text.id = info.id;
                     mAnimeInfo.text.path = info.path;
-                    using (FileStream stream = new FileStream(mAnimeInfo.text.path, FileMode.Open, FileAccess.Read))
-                    using (Image image = Bitmap.FromStream(stream))
-                    {
-                        mAnimeInfo.text.image = new Bitmap(image);
-                    }
+                    mAnimeInfo.text.image = UtilFunc.CreateBitmapFromFile(mAnimeInfo.text.path);
                 }
                 else
                 {
@@ -1430,7 +1414,6 @@ namespace Services.Manager
 
                     if (!result)
                     {
-                        db.Close();
                         return false;
                     }
                 
@@ -1455,7 +1438,6 @@ namespace Services.Manager
                     animeInfo.previewPath = storePath + Constants.SLASH + Constants.PREVIEW_IMAGE;
                     LocalAnimeTableAdapter adapter = new LocalAnimeTableAdapter(db);
                     bool success = adapter.insertLocalAnime(animeInfo);
-                    db.Close();
                     if (!success)
                     {
                         return false;
